@@ -1,0 +1,11 @@
+namespace EagleManager.Contracts.Services;
+
+/// <summary>
+/// Start and Stop are synchronous and return nothing, so callers cannot tell success from the
+/// return type.
+/// </summary>
+public interface IHttpServerService
+{
+    void Start();
+    void Stop();
+}

@@ -1,0 +1,11 @@
+namespace EagleManager.Contracts.Services;
+
+/// <summary>
+/// If stored as a number, reordering these members would change saved choices.
+/// </summary>
+public enum PowerButtonFunction
+{
+    Shutdown,
+    Reboot,
+    Standby,
+}

@@ -1,0 +1,10 @@
+namespace EagleManager.Contracts.Services;
+
+/// <summary>
+/// If stored as a number, reordering these members would change saved choices.
+/// </summary>
+public enum PowerSource
+{
+    Supply,
+    Battery,
+}

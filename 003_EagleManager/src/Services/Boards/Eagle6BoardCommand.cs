@@ -1,0 +1,27 @@
+using EagleManager.MVVM;
+using EagleManager.MVVM.Models;
+using EagleManager.Views.Controls;
+using System.Buffers.Binary;
+using System.Data.SqlTypes;
+using System.Runtime.CompilerServices;
+using System.Reflection.Emit;
+using Windows.Media.Devices;
+using EagleManager.Services.Settings;
+using System.Security.AccessControl;
+#if WINDOWS
+using System.IO.Ports;
+using Windows.Media.Core;
+using Windows.Networking;
+#endif
+
+namespace EagleManager.Services.Boards
+{
+    public enum Eagle6BoardCommand
+    {
+        GetFirmwareVersion, GetGpsData, RequestLastLightSensorLight, GetLastLightSensorLight, GetSupplyVoltage, GetLightSensorsLight, GetOutputCurrentLimits, GetOutputCurrents, GetOutputOverCurrents, SetOutputCurrentLimit, SetPortActive, GetPortActive, ResetPsuCpu, SetOutputVoltage, GetOutputVoltage, SetSilentModeActive, GetSilentModeActive, SetDarkModeActive, GetDarkModeActive, SetStatusLedColor, GetStatusLedColor, SetUsbActive, GetUsbActive, ResetPsuUsb, PlayBeep, SetSerialNumber, GetSerialNumber, SetWindowsLicense, GetWindowsLicense, SetLightParameters, GetLightParameters, ResetButton,
+        GetInclination, GetCompass, GetMotion, GetAcceleration, ResetCPU, GetNetworkEnabled, SetNetworkEnabled, SetNetworkMode, GetNetworkMode, SetNetworkAddress, GetNetworkAddressIP, GetNetworkAddressMask, GetNetworkAddressGateway, ApplyStorage, ApplyFactoryStorage, GetNucStatus, SetNucButton, StartGBiasCalc, StartGBiasCalcDone, StartGBiasSave, StartCompassCalibration,
+        StopCompassCalibration, SaveCompassCalibration, GetCompassCalibrationQuality,
+        GetInclinometerCalibration, GetInclinometerCalibrationEnabled, SetInclinometerCalibration, SetInclinometerCalibrationEnabled,
+        SetIOPort, GetIOPort, GetAllIOPorts, GetInputPortConfiguration, SetInputPortConfiguration, GetOutputPortConfiguration, SetOutputPortConfiguration, ApplyStorageError
+    }
+}
