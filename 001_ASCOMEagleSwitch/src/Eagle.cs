@@ -1,5 +1,6 @@
 using System.Security.Authentication;
 using System.Security.Principal;
+using ASCOM.LocalServer;
 
 namespace ASCOM.EagleSwitch
 {
@@ -104,6 +105,7 @@ namespace ASCOM.EagleSwitch
     public class Eye
     {
         public float value { get; set; }
+        public string error { get; set; }
     }
 
     public class Ecco
@@ -116,9 +118,25 @@ namespace ASCOM.EagleSwitch
         public string temp5 { get; set; }
         public string temp6 { get; set; }
         public string temp7 { get; set; }
-        public int auto5 { get; set; }
-        public int auto6 { get; set; }
-        public int auto7 { get; set; }
+        public int auto5;
+        public int auto6;
+        public int auto7;
+        public double temp_F { get; set; }
+        public double dew_F { get; set; }
+        public double temp5_F { get; set; }
+        public double temp6_F { get; set; }
+        public double temp7_F { get; set; }
+        public bool isCelsius { get; set; }
+        public string sn { get; set; }
+        public long ts { get; set; }
+    }
+
+    /// <summary>
+    /// The part of a /getall reply that SharedResources reads for the environment readings.
+    /// </summary>
+    public class EnvData
+    {
+        public Ecco ecco { get; set; }
     }
 
     public class Inclinometer

@@ -15,6 +15,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices.ComTypes;
 
 using ASCOM;
+using ASCOM.LocalServer;
 
 namespace ASCOM.EagleSwitch
 {
@@ -68,7 +69,7 @@ namespace ASCOM.EagleSwitch
     /// </summary>
     public static class Server
     {
-        static frmMain s_MainForm = null;
+        static DesignFrm s_MainForm = null;
         #region Local COM server
         /// <summary>
         /// Written under APPID and as each CLSID's AppId value. Changing it leaves existing
@@ -543,14 +544,15 @@ namespace ASCOM.EagleSwitch
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            s_MainForm = new frmMain();
+            s_MainForm = new DesignFrm();
 
             if (StartedByCOM) s_MainForm.WindowState = FormWindowState.Minimized; // Make the main form minimised if we were started from COM
 
             RegisterClassFactories();                                   // Initialise served class factories
 
             GarbageCollection backgroundGarbageCollector = new GarbageCollection(1000);
-            Thread t = new Thread(new ThreadStart(backgroundGarbageCollector.GCWatch));
+            CancellationTokenSource gcStop = new CancellationTokenSource();
+            Thread t = new Thread(() => backgroundGarbageCollector.GCWatch(gcStop.Token));
             t.Name = "Garbage Collection Thread";
             t.Start();
 
@@ -565,9 +567,9 @@ namespace ASCOM.EagleSwitch
                 RevokeClassFactories();                                 // Clean up served class factories
 
 
-                backgroundGarbageCollector.StopThread(); // Clean up our background tasks
+                gcStop.Cancel(); // Clean up our background tasks
                 // Waits so the process does not end while the collector thread is still running.
-                backgroundGarbageCollector.WaitForThreadToStop();
+                t.Join();
             }
         }
     }

@@ -8,7 +8,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Net;
-using ASCOM.ObCo_srv.Properties;
+using ASCOM.EagleSwitch.Properties;
 using ASCOM.Utilities;
 using Newtonsoft.Json.Serialization;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
@@ -20,7 +20,7 @@ using static System.Resources.ResXFileRef;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using static System.Net.Mime.MediaTypeNames;
-namespace ASCOM.ObCo_srv
+namespace ASCOM.EagleSwitch
 {
     public static class SharedResources
     {
@@ -78,10 +78,23 @@ namespace ASCOM.ObCo_srv
         public static bool CanDrkMd = false;
         public static bool CanGps = false;
         public static bool CanGyro = false;
+        public static bool CanMotion = false;
+
+        public static bool EagleHas_eye => CanEye;
+        public static bool EagleHas_incl => CanGyro;
+        public static bool EagleHas_motion => CanMotion;
 
         public static bool CheckedCapabilities = false;
 
         public static bool oldEagleManager;
+        public static bool VeryOldEagle => oldEagleManager;
+
+        /// <summary>
+        /// Last /getall read by GetEagleData(), shown by the status window. EagleSwitchNumber is
+        /// how many of its outlets the window lists.
+        /// </summary>
+        public static Eagle EagleCache = null;
+        public static int EagleSwitchNumber = 11;
 
         /// <summary>
         /// Net count of Connected true and false calls across all instances.
@@ -94,6 +107,8 @@ namespace ASCOM.ObCo_srv
         }
 
         private static TraceLogger traceLogger = null;
+
+        public static TraceLogger tl => Tracer;
 
         public static TraceLogger Tracer
         {
@@ -338,7 +353,22 @@ namespace ASCOM.ObCo_srv
             Tracer.LogMessage("Eagle", $"CanGps: {CanGps}");
             CanGyro = dic1.ContainsKey("inclination");
             Tracer.LogMessage("Eagle", $"CanGyro: {CanGyro}");
+            CanMotion = dic1.ContainsKey("motion");
+            Tracer.LogMessage("Eagle", $"CanMotion: {CanMotion}");
             CheckedCapabilities = true;
+        }
+
+        /// <summary>
+        /// Reads /getall, marks an outdated manager and discovers the capabilities from it.
+        /// </summary>
+        public static void DiscoverCapabilities()
+        {
+            string data = GetEagleData("getall");
+            if (data.Length < 1) {
+                return;
+            }
+            CheckEagleIsOld(data);
+            DiscoverCapabilities(data);
         }
 
         public static bool InitSerial()
@@ -799,6 +829,30 @@ namespace ASCOM.ObCo_srv
                 Tracer.LogMessage("DEBUG/GetEagleData/ERROR", $"ex {ex}");
                 // An empty string signals failure; callers test Length < 1, not null.
                 return "";
+            }
+        }
+
+        /// <summary>
+        /// Reads /getall: EagleCache gets the status window's model, and the drivers' model is
+        /// returned. Null when the hub gives no usable reply or is outdated.
+        /// </summary>
+        public static ASCOM.LocalServer.Eagle GetEagleData()
+        {
+            string data = GetEagleData("getall");
+            if (data.Length < 1) {
+                return null;
+            }
+            CheckEagleIsOld(data);
+            if (oldEagleManager) {
+                return null;
+            }
+            try {
+                EagleCache = JsonConvert.DeserializeObject<Eagle>(data);
+                return JsonConvert.DeserializeObject<ASCOM.LocalServer.Eagle>(data);
+            }
+            catch (Exception ex) {
+                Tracer.LogMessage("DEBUG/GetEagleData/ERROR", $"parsing, ex:{ex}");
+                return null;
             }
         }
 

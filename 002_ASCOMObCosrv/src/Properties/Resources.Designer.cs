@@ -1,4 +1,4 @@
-namespace ASCOM.ObCo_srv.Properties {
+namespace ASCOM.EagleSwitch.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -1,7 +1,6 @@
 using EagleManager.Contracts.Services;
 using EagleManager.Contracts.Services.Entities;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
 using Innovative.Geometry;
 using Innovative.SolarCalculator;

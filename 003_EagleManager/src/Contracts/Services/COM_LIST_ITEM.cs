@@ -8,5 +8,12 @@ namespace EagleManager.Contracts.Services
         int id;
         string COMpub;
         string COMpri;
+
+        public COM_LIST_ITEM(int id, string comPub, string comPri)
+        {
+            this.id = id;
+            COMpub = comPub;
+            COMpri = comPri;
+        }
     }
 }

@@ -86,5 +86,5 @@ public class MotionChartViewModel : ChartViewModel
 
     public Margin? DrawMargin => new(Margin.Auto, 6, 4, 6);
 
-    public IChartTooltip<SkiaSharpDrawingContext>? Tooltip => null;
+    public IChartTooltip? Tooltip => null;
 }

@@ -64,5 +64,5 @@ public class PowerSourceChartViewModel : ChartViewModel
     /// </summary>
     public Margin DrawMargin => new(Margin.Auto, 6, 4, 6);
 
-    public IChartTooltip<SkiaSharpDrawingContext>? Tooltip => null;
+    public IChartTooltip? Tooltip => null;
 }

@@ -8,7 +8,7 @@ namespace Microsoft.Windows.Foundation.UndockedRegFreeWinRTCS
         /// Unicode and exact spelling bind this entry point by its exact name; PreserveSig returns
         /// the raw result code instead of throwing.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("Microsoft.WindowsAppRuntime.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true, PreserveSig = true)]
+        [global::System.Runtime.InteropServices.DllImport("Microsoft.WindowsAppRuntime.dll", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true, PreserveSig = true)]
         internal static extern int WindowsAppRuntime_EnsureIsLoaded();
     }
 }

@@ -1,0 +1,21 @@
+// Namespaces that files import with `using` but take nothing from. Declaring them here lets those
+// using lines stand as written.
+namespace EagleManager.Models { }
+namespace EagleManager.Helpers { }
+namespace EagleManager.MVVM { }
+namespace EagleManager.MVVM.Models { }
+namespace EagleManager.Views { }
+namespace EagleManager.Views.Controls { }
+namespace EagleManager.Services.Settings { }
+namespace EagleManager.Communication.Events { }
+namespace EagleManager.Core.Models { }
+namespace EagleManager.Contracts.Protocol { }
+namespace EagleManager.Contracts.Services.Database { }
+namespace EagleManager.EagleData.Models.Acquisition { }
+namespace EagleManager.CustomControls.Dialogs { }
+namespace EagleManager.Messages { }
+
+// Outside libraries' namespaces imported the same way, with nothing taken from them.
+namespace NAddressParser { }
+namespace CommunityToolkit.WinUI.Controls { }
+namespace Innovative.Geometry { }
