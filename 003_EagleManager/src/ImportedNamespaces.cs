@@ -19,3 +19,4 @@ namespace EagleManager.Messages { }
 namespace NAddressParser { }
 namespace CommunityToolkit.WinUI.Controls { }
 namespace Innovative.Geometry { }
+namespace Accord.Statistics.Distributions.Univariate { }

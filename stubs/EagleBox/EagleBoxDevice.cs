@@ -138,7 +138,7 @@ public sealed class EagleBoxDevice : IDisposable
         lock (_sync)
         {
             OverCurrent[port] = true;
-            if (port > 0) PortActive[port] = false;
+            if (port > 0) SwitchOff(port);
             if (!_is3) Send(Fc());
         }
     }
@@ -234,7 +234,7 @@ public sealed class EagleBoxDevice : IDisposable
                 PortActive[p] = mv > 0;
                 if (PortActive[p]) OverCurrent[p] = false;
                 _tripPending |= Trip();
-                return A("SVOK", a[0], mv);
+                return A("SVOK", a[0], PortMillivolts[p]);
             }
             case "SV":
             {
@@ -372,7 +372,7 @@ public sealed class EagleBoxDevice : IDisposable
         {
             if (PortActive[p] && PortMilliamps[p] > CurrentLimitsMilliamps[p])
             {
-                PortActive[p] = false;
+                SwitchOff(p);
                 OverCurrent[p] = tripped = true;
             }
         }
@@ -380,6 +380,13 @@ public sealed class EagleBoxDevice : IDisposable
         tripped |= supplyFault && !OverCurrent[0];
         OverCurrent[0] = supplyFault;
         return tripped;
+    }
+
+    /// <summary>On Eagle3 a port 5-7 is off at 0 V.</summary>
+    private void SwitchOff(int port)
+    {
+        PortActive[port] = false;
+        if (_is3 && port >= 5) PortMillivolts[port] = 0;
     }
 
     private string Fc() => A("FC", OverCurrent.Cast<object>().ToArray());

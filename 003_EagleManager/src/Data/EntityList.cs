@@ -5,9 +5,10 @@ namespace EagleManager.Data
 {
     /// <summary>
     /// List indexed by entity id, starting at 1, so an Id (PortId, UsbId, EyeId) indexes it
-    /// directly. Enumerates the values in id order; only ids that were set are enumerated.
+    /// directly and the position of an item is its id. Enumerates the values in id order; only ids
+    /// that were set are enumerated. Change events carry the id as NewStartingIndex.
     /// </summary>
-    public class EntityList<T> : IEnumerable<T>, INotifyCollectionChanged
+    public class EntityList<T> : IList<T>, INotifyCollectionChanged
     {
         private readonly SortedDictionary<int, T> _items = [];
 
@@ -23,8 +24,10 @@ namespace EagleManager.Data
 
         public int Count => _items.Count;
 
+        public bool IsReadOnly => false;
+
         /// <summary>
-        /// Setting an id that is not there yet adds it; the event's NewStartingIndex is the id.
+        /// Setting an id that is not there yet adds it; reading one throws.
         /// </summary>
         public T this[int id]
         {
@@ -46,7 +49,39 @@ namespace EagleManager.Data
 
         public void Insert(int id, T item) => this[id] = item;
 
-        public bool TryGetValue(int id, out T value) => _items.TryGetValue(id, out value!);
+        /// <summary>
+        /// The id of the first item equal to item, or -1.
+        /// </summary>
+        public int IndexOf(T item)
+        {
+            foreach (var pair in _items)
+                if (EqualityComparer<T>.Default.Equals(pair.Value, item)) return pair.Key;
+            return -1;
+        }
+
+        public bool Contains(T item) => IndexOf(item) >= 0;
+
+        public void RemoveAt(int id)
+        {
+            if (_items.Remove(id, out var oldValue))
+                CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, oldValue, id));
+        }
+
+        public bool Remove(T item)
+        {
+            var id = IndexOf(item);
+            if (id < 0) return false;
+            RemoveAt(id);
+            return true;
+        }
+
+        public void Clear()
+        {
+            _items.Clear();
+            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        }
+
+        public void CopyTo(T[] array, int arrayIndex) => _items.Values.CopyTo(array, arrayIndex);
 
         public IEnumerator<T> GetEnumerator() => _items.Values.GetEnumerator();
 

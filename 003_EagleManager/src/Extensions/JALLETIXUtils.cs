@@ -490,7 +490,7 @@ namespace EagleManager.Extensions
             return searchOk;
         }
 
-        public static double Celsius2Fahrenheit(double celsius)
+        public static double Celsius2Fahrenheit(this double celsius)
         {
             return ((celsius * 9 / 5) + 32);
         }

@@ -47,7 +47,7 @@ public class HttpServer5Service : IHttpServerService
 
     private string _firmwareVersion;
 
-    private static readonly EyeId _eye2Id = EyeId.Eye2;
+    private static readonly EyeId _eye2Id = new EyeId(Eye.Eye2);
 
     //Pour la vue CAP
     private readonly Dictionary<string, string> _physicalCOMFullDeviceList;
@@ -804,7 +804,7 @@ public class HttpServer5Service : IHttpServerService
     {
         string idxText = query["idx"];
 
-        int index = (int) EyeId.Sky1;
+        int index = (int) Eye.Eye1;
 
         if (idxText != null)
         {
@@ -819,7 +819,7 @@ public class HttpServer5Service : IHttpServerService
 
             index++;
 
-            if (index is < (int) EyeId.Sky1 or > (int) EyeId.Sky2)
+            if (index is < (int) Eye.Eye1 or > (int) Eye.Eye2)
             {
                 return new ErrorAnswer { error = "Invalid index" };
             }

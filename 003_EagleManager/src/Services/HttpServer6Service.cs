@@ -986,7 +986,7 @@ public class HttpServer6Service : IHttpServerService
         return new GetCOMVirtualAnswer(vports);
     }
 
-    readonly static EyeId _eye2Id = EyeId.Eye2;
+    readonly static EyeId _eye2Id = new EyeId(Eye.Eye2);
 
     private object ParseRequestGetEye(NameValueCollection query)
     {

@@ -288,12 +288,12 @@ public class MQTTMapPublisherService : IMQTTMapPublisherService
     {
         _ = DateTime.Now;
 
-        var mqttFactory = new MqttFactory();
+        var mqttFactory = new MqttClientFactory();
 
         var mqttClient = mqttFactory.CreateMqttClient();
 
         var mqttClientOptions = new MqttClientOptionsBuilder().WithTcpServer(mqttSERVER, mqttPORT)
-                   .WithCredentials(mqttServerCredentialsUSER, mqttServerCredentialsPASSWORD).WithTls().Build();
+                   .WithCredentials(mqttServerCredentialsUSER, mqttServerCredentialsPASSWORD).WithTlsOptions(o => o.UseTls()).Build();
 
         var sens = new SensorsData();
         sens.fillSensorsData(_historyService, _entityService);

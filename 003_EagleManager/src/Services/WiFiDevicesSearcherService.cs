@@ -275,24 +275,24 @@ namespace EagleManager.Services
                             // Values go through jsonEscape so quotes or backslashes in the site
                             // SSID cannot break the request. For example, a"b is sent as a\"b.
                             message = "{\"req\":{\"set\":{\"WIFISTA\":{\"SSID\":\"" + jsonEscape(aps_ssid) + "\"}}}}";
-                            RestAnsw = await ip.sendREST(message); await Task.Delay(100);
+                            RestAnsw = await Com2IpExtension.sendREST(ip, message); await Task.Delay(100);
                             // The reply is matched as an exact substring, so any added whitespace
                             // in the device's answer counts as a failure and the attempt is
                             // retried.
                             if (RestAnsw.Contains("{\"SSID\":\"done\"}"))
                             {
                                 message = "{\"req\":{\"set\":{\"WIFISTA\":{\"PWD\":\"" + jsonEscape(aps_password) + "\"}}}}";
-                                RestAnsw = await ip.sendREST(message); await Task.Delay(200);
+                                RestAnsw = await Com2IpExtension.sendREST(ip, message); await Task.Delay(200);
                                 if (RestAnsw.Contains("{\"PWD\":\"done\"}"))
                                 {
                                     message = "{\"req\":{\"set\":{\"LANCFG\":\"sta\"}}}";
-                                    RestAnsw = await ip.sendREST(message); await Task.Delay(200);
+                                    RestAnsw = await Com2IpExtension.sendREST(ip, message); await Task.Delay(200);
                                     if (RestAnsw.Contains("{\"LANCFG\":\"done\"}"))
                                     {
                                         // The reboot reply is not checked; the configuration
                                         // counts as done once this request has been sent.
                                         message = "{\"req\":{\"cmd\":{\"REBOOT\":\"\"}}}";
-                                        RestAnsw = await ip.sendREST(message);
+                                        RestAnsw = await Com2IpExtension.sendREST(ip, message);
                                         bSuccessfullyDone = true;
                                     }
                                     else
@@ -462,21 +462,21 @@ namespace EagleManager.Services
                 // The steps run in a fixed order: SSID, then PWD, then LANCFG to sta, then REBOOT.
                 // Each step is sent only if the one before answered "done".
                 message = "{\"req\":{\"set\":{\"WIFISTA\":{\"SSID\":\"" + jsonEscape(aps_ssid) + "\"}}}}";
-                RestAnsw = await ip.sendREST(message); await Task.Delay(100);
+                RestAnsw = await Com2IpExtension.sendREST(ip, message); await Task.Delay(100);
                 if (RestAnsw.Contains("{\"SSID\":\"done\"}"))
                 {
                     // 3. If ssid done, set password
                     message = "{\"req\":{\"set\":{\"WIFISTA\":{\"PWD\":\"" + jsonEscape(aps_password) + "\"}}}}";
-                    RestAnsw = await ip.sendREST(message); await Task.Delay(100);
+                    RestAnsw = await Com2IpExtension.sendREST(ip, message); await Task.Delay(100);
                     if (RestAnsw.Contains("{\"PWD\":\"done\"}"))
                     {
                         // 4. If password set, change LANCFG to from AP to STA
                         message = "{\"req\":{\"set\":{\"LANCFG\":\"sta\"}}}";
-                        RestAnsw = await ip.sendREST(message); await Task.Delay(100);
+                        RestAnsw = await Com2IpExtension.sendREST(ip, message); await Task.Delay(100);
                         if (RestAnsw.Contains("{\"LANCFG\":\"done\"}"))
                         {
                             message = "{\"req\":{\"cmd\":{\"REBOOT\":\"\"}}}";
-                            RestAnsw = await ip.sendREST(message);
+                            RestAnsw = await Com2IpExtension.sendREST(ip, message);
                             errorN = WifiConnectionErrorCodes.WIFI_CONNECTION_OK;
                         }
                         else

@@ -32,7 +32,7 @@ namespace EagleManager.ViewModels
             // The starting mode comes from the app setting. Only the Embedded mode preloads the
             // latest bundled firmware and its path; otherwise FirmwareFilePath stays null until a
             // file is chosen, which keeps Start and Write disabled.
-            InitialChoiceMode = App.Current.IsEyeCalibrationEnabled ? FirmwareChoiceMode.Defined : FirmwareChoiceMode.Embedded;
+            InitialChoiceMode = App.Current.IsEyeCalibrationEnabled ? FirmwareChoiceMode.Free : FirmwareChoiceMode.Embedded;
             // Sets the backing field directly so the ChoiceMode setter, which picks the last
             // available version, does not run during construction.
             _choiceMode = InitialChoiceMode;
@@ -80,7 +80,7 @@ namespace EagleManager.ViewModels
                 SelectFirmwareFileCommand.NotifyCanExecuteChanged();
             }
 
-            if (e.PropertyName == nameof(Progress) || string.IsNullOrEmpty(e.PropertyName))
+            if (e.PropertyName == nameof(IFirmwareUpdateService.Progress) || string.IsNullOrEmpty(e.PropertyName))
             {
                 updProgress = _firmwareUpdateService.Progress;
                 OnPropertyChanged(nameof(updProgress));
@@ -283,7 +283,7 @@ namespace EagleManager.ViewModels
         /// <summary>
         /// Selection is allowed while idle, or in free mode even when an update is not idle.
         /// </summary>
-        public bool CanExecuteSelectFirmwareFile => Status == FirmwareUpdateStatus.Idle || IsFreeMode;
+        public bool CanExecuteSelectFirmwareFile => Status == FirmwareUpdateStatus.Initial || IsFreeMode;
 
         [RelayCommand(CanExecute = nameof(CanExecuteSelectFirmwareFile))]
         public async Task SelectFirmwareFile()

@@ -160,13 +160,13 @@ public class OutputPortViewModel : PortViewModel
     }
 
     /// <summary>
-    /// The value argument is ignored; Toggle mode reads OUT1 and writes the inverse, and every
+    /// The value argument is ignored; Switch mode reads OUT1 and writes the inverse, and every
     /// other mode always drives OUT1 high.
     /// </summary>
     public override async Task SetActiveAsync(bool value)
     {
         EagleOutputPortMode PortOutputMode = (EagleOutputPortMode)SelectedIndex;
-        if (PortOutputMode == EagleOutputPortMode.Toggle)
+        if (PortOutputMode == EagleOutputPortMode.Switch)
         {
             // Reading the port first costs an extra round trip, but it makes the flip follow the
             // board's real state and not a cached one.

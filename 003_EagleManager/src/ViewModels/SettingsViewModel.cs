@@ -1019,7 +1019,7 @@ namespace EagleManager.ViewModels
 		{
 			try
 			{
-				return _eagleBoardService.SetMotionSensitivityAsync(accelerationThreshold: MotionAccelerationThreshold, intensityThreshold: 100);
+				return _eagleBoardService.SetMotionSensitivityAsync(accelerationThreshold: MotionAccelerationThreshold, maxDuration: 100);
 			}
 			catch (Exception ex)
 			{

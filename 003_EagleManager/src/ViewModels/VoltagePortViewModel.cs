@@ -26,11 +26,11 @@ public class VoltagePortViewModel : PortViewModel
     public override void OnPropertyChanged([CallerMemberName] string? propertyName = null)
     {
         base.OnPropertyChanged(propertyName);
-        // Status follows IsActive only while it is On or Off; any other status stays as set, so
+        // Status follows IsActive only while it is Active or Inactive; any other status stays as set, so
         // toggling the port does not overwrite it.
-        if (propertyName == nameof(IsActive) && (Status == VoltagePortStatus.On || Status == VoltagePortStatus.Off))
+        if (propertyName == nameof(IsActive) && (Status == VoltagePortStatus.Active || Status == VoltagePortStatus.Inactive))
         {
-            Status = IsActive ? VoltagePortStatus.On : VoltagePortStatus.Off;
+            Status = IsActive ? VoltagePortStatus.Active : VoltagePortStatus.Inactive;
         }
     }
 

@@ -409,7 +409,7 @@ public abstract class SerialBoard<TCommand> : ISerialBoardService, IDisposable w
     /// AnswerCode is matched against incoming answers. When AnswerParser is null, the result is
     /// null.
     /// </summary>
-    protected record CommandInfo(TCommand Command, string Code, string AnswerCode, Func<string[], object?>? AnswerParser);
+    protected record CommandInfo(TCommand Command, string Code, string AnswerCode, Func<string[], object?>? AnswerParser = null);
 
     private readonly record struct WaitedAnswer(TCommand Command, TaskCompletionSource<object?> Tcs);
     #endregion

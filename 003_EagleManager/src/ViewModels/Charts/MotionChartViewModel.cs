@@ -44,12 +44,11 @@ public class MotionChartViewModel : ChartViewModel
             Fill = new SolidColorPaint(SKColors.Orange),
             Values = Motions,
             DataPadding = new LvcPoint(0, 0),
-            Mapping = (model, point) =>
+            Mapping = (model, index) =>
             {
                 // Log scale with +1 keeps a zero reading at 0. For example, 0.2 maps to log10(10)
                 // = 1, the top of the Y axis, and larger readings fall above it.
-                point.PrimaryValue = Math.Log10(model.Value * 45 + 1);
-                point.SecondaryValue = model.DateTime.Ticks;
+                return new Coordinate(model.DateTime.Ticks, Math.Log10(model.Value * 45 + 1));
             }
         }
     ];

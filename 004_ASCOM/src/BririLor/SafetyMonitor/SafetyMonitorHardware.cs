@@ -2,6 +2,7 @@ using ASCOM;
 using ASCOM.Astrometry;
 using ASCOM.Astrometry.AstroUtils;
 using ASCOM.LocalServer;
+using ASCOM.EagleSwitch;
 using ASCOM.Utilities;
 using ASCOM.Utilities.Exceptions;
 using Newtonsoft.Json.Linq;
@@ -358,9 +359,9 @@ namespace ASCOM.BririLor.SafetyMonitor
             set
             {
                 LogMessage("Connected", $"Set {value}");
-                // IsConnected pings the unit, so the connected state reported to callers comes
+                // The getter pings the unit, so the connected state reported to callers comes
                 // from the ping and not from connectedState.
-                if (value == IsConnected)
+                if (value == connectedState)
                     return;
 
                 if (value)

@@ -1,4 +1,5 @@
 using ASCOM.LocalServer;
+using ASCOM.EagleSwitch;
 using ASCOM.Utilities;
 using MaterialSkin;
 using MaterialSkin.Controls;
@@ -226,6 +227,7 @@ namespace ASCOM.BririLor.SafetyMonitor
             // lines per hour while the dialog is open.
             UiTimer.Interval = 500; // ms
             UiTimer.Start();
+            FormClosed += (s, e) => UiTimer.Stop();
         }
         /// <summary>
         /// A minimised form is only restored. Otherwise TopMost is switched on and straight back
