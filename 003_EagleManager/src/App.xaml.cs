@@ -224,13 +224,9 @@ public partial class App : Application
                 .AddSkiaSharp()
                 .AddDefaultMappers()
                 .AddLightTheme()
-                .HasMap<HistoryRecord<double>>((model, point) =>
-                {
-                    point.PrimaryValue = model.Value;
-                    // The X value is in ticks of 100 ns, so one second spans 10,000,000 units on
-                    // the axis.
-                    point.SecondaryValue = model.DateTime.Ticks;
-                }));
+                // The X value is in ticks of 100 ns, so one second spans 10,000,000 units on the
+                // axis.
+                .HasMap<HistoryRecord<double>>((model, index) => new LiveChartsCore.Kernel.Coordinate(model.DateTime.Ticks, model.Value)));
     }
 
     private static async Task InitializeLocalizer()

@@ -20,3 +20,9 @@ namespace NAddressParser { }
 namespace CommunityToolkit.WinUI.Controls { }
 namespace Innovative.Geometry { }
 namespace Accord.Statistics.Distributions.Univariate { }
+
+// Imported the same way by the screens' code-behind (Eagle3ButtonsConfigurationEditor, OutputPortButton,
+// EagleLeSettingsPage), with nothing taken from them.
+namespace EagleManager.Services.Interfaces { }
+namespace EagleManager.Pages { }
+namespace CommunityToolkit.WinUI.Extensions { }

@@ -39,9 +39,9 @@ public sealed partial class JalletixDeviceList : UserControl
       var toggleButton = sender as ToggleButton;
       var DevID = (string)toggleButton.Tag;
       _ = mutexCOM.WaitOne();
-      var SerOverBTErr = await ViewModel.SetCOMPortAsync(DevID, true);
+      var SerOverBTErr = await Task.Run(() => ViewModel.SetCOMPort(DevID, true));
       mutexCOM.ReleaseMutex();
-      if (SerOverBTErr > JALLETIXUtils.SerialOverBTConnectionError.NoError)
+      if (!SerOverBTErr)
       {
         toggleButton.Unchecked -= ToggleButton_Unchecked;
         toggleButton.IsChecked = false;
@@ -65,9 +65,9 @@ public sealed partial class JalletixDeviceList : UserControl
       var toggleButton = sender as ToggleButton;
       var DevID = (string)toggleButton.Tag;
       _ = mutexCOM.WaitOne();
-      var SerOverBTErr = await ViewModel.SetCOMPortAsync(DevID, false);
+      var SerOverBTErr = await Task.Run(() => ViewModel.SetCOMPort(DevID, false));
       mutexCOM.ReleaseMutex();
-      if (SerOverBTErr != JALLETIXUtils.SerialOverBTConnectionError.DISABLED)
+      if (SerOverBTErr)
       {
         var item = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == toggleButton.Name);
         toggleButton.Checked -= ToggleButton_Checked;
@@ -110,7 +110,7 @@ public sealed partial class JalletixDeviceList : UserControl
       {
         // set callback change remove status
         ViewModel.ghostModeRemoveEventHandler(ghostRemoveEvent);
-        await ViewModel.ghostModeRemove(DevID);
+        ViewModel.ghostModeRemove(DevID);
         _ = await ghostRemoveConverterDialog.ShowAsync();
       }
     }
@@ -137,7 +137,7 @@ public sealed partial class JalletixDeviceList : UserControl
           if (result == ContentDialogResult.Primary)
           {
             ViewModel.ghostModeRemoveEventHandler(ghostRemoveEvent);
-            await ViewModel.ghostModeRemove(DevID);
+            ViewModel.ghostModeRemove(DevID);
             _ = await ghostRemoveConverterDialog.ShowAsync();
           }
         }
@@ -270,7 +270,7 @@ public sealed partial class JalletixDeviceList : UserControl
     {
       case GHOST_IMPLEMENTATION.ghostWiFi_WiFi_SEARCH:
         break;
-      case GHOST_IMPLEMENTATION.ghostCOM_COM:
+      case GHOST_IMPLEMENTATION.ghostWiFi_COM_SEARCH:
       case GHOST_IMPLEMENTATION.ghostBT:
         ap2GhostCOM(sender);
         break;
@@ -314,7 +314,7 @@ public sealed partial class JalletixDeviceList : UserControl
   {
     AP2STADeviceName.Text = devID;
     ViewModel.SetCOMAp2GhostEventHandler(COMSetApGhostEvent);
-    await ViewModel.SetAp2GhostCOM(devID);
+    ViewModel.SetAp2GhostCOM(devID);
     ProcessingStatusValue.Text = "GhostAP2STAReady".GetLocalized();
     var result = await AP2STAConverterDialog.ShowAsync();
     ViewModel.RemoveCOMAp2GhostEventHandler(COMSetApGhostEvent);

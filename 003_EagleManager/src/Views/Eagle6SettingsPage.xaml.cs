@@ -157,16 +157,16 @@ public sealed partial class Eagle6SettingsPage : Page
 
     private void OnPageLoaded(object sender, RoutedEventArgs e)
     {
-        _ = ViewModel.OnPageOpen(sender, e);
+        ViewModel.OnPageOpen(sender, e);
     }
 
     private void OnPageUnloaded(object sender, RoutedEventArgs e)
     {
         // These calls are started without awaiting, so they can overlap and their errors go
         // unobserved.
-        _ = ViewModel.ApplyMaxCurrents();
-        _ = ViewModel.SetSettingsTimestamp();
-        _ = ViewModel.OnPageClose(sender, e);
+        ViewModel.ApplyMaxCurrents();
+        ViewModel.SetSettingsTimestamp();
+        ViewModel.OnPageClose(sender, e);
     }
 
     private void OnStartFirmwareUpdateModeButtonClick(object sender, RoutedEventArgs e)
