@@ -8,27 +8,9 @@ using Microsoft.UI.Xaml.Controls;
 
 namespace EagleManager.Views
 {
-    public sealed partial class InvalidEaglePage : Page { }
     public sealed partial class Eagle3Page : Page { }
     public sealed partial class Eagle4Page : Page { }
     public sealed partial class Eagle5Page : Page { }
     public sealed partial class Eagle6Page : Page { }
     public sealed partial class EagleLePage : Page { }
-    public sealed partial class SqmMapPage : Page { }
-    public sealed partial class SqmMapNotAvailablePage : Page { }
-
-    public sealed partial class LicenseWindow : Window
-    {
-        public System.Threading.Tasks.Task readLicenseAsync() => throw new System.NotImplementedException();
-    }
-}
-
-namespace EagleManager.Views.Calibration
-{
-    public sealed partial class CompassCalibrationPage : Page { }
-}
-
-namespace EagleManager.Views.Charts
-{
-    public sealed partial class CurrentPortChartPage : Page { }
 }
