@@ -8,9 +8,6 @@ using Microsoft.UI.Xaml.Controls;
 
 namespace EagleManager.Views
 {
-    public sealed partial class Eagle3Page : Page { }
-    public sealed partial class Eagle4Page : Page { }
     public sealed partial class Eagle5Page : Page { }
     public sealed partial class Eagle6Page : Page { }
-    public sealed partial class EagleLePage : Page { }
 }

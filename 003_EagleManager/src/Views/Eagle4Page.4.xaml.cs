@@ -1,3 +1,4 @@
+using CommunityToolkit.Mvvm.DependencyInjection;
 using EagleManager.ViewModels;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -15,22 +16,16 @@ namespace EagleManager.Views
     {
         public Eagle4Page()
         {
+            // Resolved before InitializeComponent, because x:Bind reads ViewModel while the page
+            // initializes.
+            ViewModel = Ioc.Default.GetRequiredService<Eagle4ViewModel>();
+
             this.InitializeComponent();
-
-            // The page owns this serial interface and releases it in Dispose; the view model only
-            // receives it.
-            Serial = new StationSerialInterface();
-
-            ViewModel = new DashboardViewModel(Serial);
-
-            // Bindings.Update re-evaluates compiled bindings now that ViewModel is set after
-            // InitializeComponent.
-            this.Bindings.Update();
         }
 
         public void Dispose()
         {
-            Serial?.Dispose();
+            ViewModel.Dispose();
         }
         /// <summary>
         /// Shows the message in the given InfoBar, always as an error.
@@ -52,7 +47,7 @@ namespace EagleManager.Views
         /// Copies the clicked label's text into the dialog and writes the edit back only when the
         /// primary button is chosen; cancelling leaves the label unchanged.
         /// </summary>
-        private async void EditLabel(object sender, PointerRoutedEventArgs e)
+        private async void OnLabelTextBlockTapped(object sender, TappedRoutedEventArgs e)
         {
             var text = sender as TextBlock;
             EditLabelTextBox.Text = text.Text;

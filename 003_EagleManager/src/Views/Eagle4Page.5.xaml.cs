@@ -1,9 +1,11 @@
 using EagleManager.Contracts.Services;
 using EagleManager.Extensions;
+using EagleManager.ViewModels;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Media.Animation;
+using Microsoft.UI.Xaml.Navigation;
 using System;
 using System.Threading.Tasks;
 
@@ -11,7 +13,7 @@ namespace EagleManager.Views;
 
 public sealed partial class Eagle4Page : Page
 {
-    private async void PowerButton_Click(object sender, RoutedEventArgs e)
+    private async void OnPowerButtonClick(object sender, RoutedEventArgs e)
     {
         // Exactly one of the three messages is visible, matching the current power button
         // function. Opacity is used instead of Visibility, so the dialog keeps the same size for
@@ -42,12 +44,12 @@ public sealed partial class Eagle4Page : Page
 
     }
 
-    private async void PowerDialogShortcutButton_Click(object sender, RoutedEventArgs e)
+    private async void OnPowerConsumptionButtonClick(object sender, RoutedEventArgs e)
     {
         await PowerSourceDialog.ShowAsync();
     }
 
-    private async void SettingsDialogShortcutButton_Click(object sender, RoutedEventArgs e)
+    private async void OnSettingsButtonClick(object sender, RoutedEventArgs e)
     {
         // The settings page is loaded into the frame before the dialog opens, so the dialog never
         // appears empty.
@@ -55,7 +57,7 @@ public sealed partial class Eagle4Page : Page
         await SettingsDialog.ShowAsync();
     }
 
-    private async void MapButton_Click(object sender, RoutedEventArgs e)
+    private async void OnSkyMapButtonClick(object sender, RoutedEventArgs e)
     {
         if (await JALLETIXUtils.CheckForInternetConnection(3000, "https://maps.example/?mapType=arcgis"))
         {
@@ -94,8 +96,12 @@ public sealed partial class Eagle4Page : Page
         await SqmMapDialog.ShowAsync();
     }
 
-    private async Task GhostModeSwitch_Toggled(object sender, RoutedEventArgs e)
+    private async void OnGhostModeToggleSwitchToggled(object sender, RoutedEventArgs e)
     {
+        // The switch also moves when the stored state is loaded; only a change by the user is
+        // kept.
+        if (ViewModel.IsGhostModeActiveInitializedByCode) return;
+        ViewModel.SetGhostModeActiveAsync(GhostModeToggleSwitch.IsOn);
         GhostModeInfoDialog.PrimaryButtonText = "GhostModeInfoDialogHideInfo".GetLocalized();
         GhostModeInfoDialog.CloseButtonText = "GhostModeInfoDialogAccept".GetLocalized();
         GhostModeInfoDialog.DefaultButton = ContentDialogButton.Close;
@@ -124,4 +130,75 @@ public sealed partial class Eagle4Page : Page
         _sqmWindow = null;
     }
 
+    public Eagle4ViewModel ViewModel { get; }
+
+    /// <summary>
+    /// Shows the calibration button; set by the "eyecalib" command-line argument.
+    /// </summary>
+    public bool IsEyeCalibrationEnabled => App.Current.IsEyeCalibrationEnabled;
+
+    protected override async void OnNavigatedTo(NavigationEventArgs e)
+    {
+        base.OnNavigatedTo(e);
+        await ViewModel.InitializeAsync();
+    }
+
+    protected override async void OnNavigatedFrom(NavigationEventArgs e)
+    {
+        base.OnNavigatedFrom(e);
+        // Coming back builds a new page and view model, so this one stops its polls and server.
+        await ViewModel.FinalizeAsync();
+        Dispose();
+    }
+
+    private void OnPowerSourceDialogOpened(ContentDialog sender, ContentDialogOpenedEventArgs args)
+    {
+        PowerSourceChartFrame.Navigate(typeof(Charts.PowerSourceChartPage), ViewModel.LongChart, new SuppressNavigationTransitionInfo());
+    }
+
+    private void SqmMapDialogClosingEventHandler(ContentDialog sender, ContentDialogClosingEventArgs args)
+    {
+        // The notice page holds the dialog; it goes with it and is built again on the next click.
+        MapContentFrame.Content = null;
+    }
+
+    private void GhostModeInfoDialog_Opened(ContentDialog sender, ContentDialogOpenedEventArgs args)
+    {
+        HomePage.FillGhostModeInfo(sender, GhostModeInfoDialogLine1);
+    }
+
+    private async void OpenGhostInfoFile(Hyperlink sender, HyperlinkClickEventArgs args)
+    {
+        await JALLETIXUtils.OpenLocalPdfAsync(HomePage.GhostModeGuidePath);
+    }
+
+    private void FwUpdateDiscard_Click(object sender, RoutedEventArgs e)
+    {
+        ViewModel.DiscardNotification(sender, e);
+        ViewModel.IsGhostModeFWInfoOpen = false;
+    }
+
+    private void OnOpenCalibrationWindowButtonClick(object sender, RoutedEventArgs e)
+    {
+        HomePage.OpenCalibrationWindow(typeof(Calibration.CalibrationPage), "Eye Calibration");
+    }
+
+    private async void OnDarkModeToggleSwitchToggled(object sender, RoutedEventArgs e)
+    {
+        // The switch also follows the mode read back from the unit; only a change is sent.
+        if (DarkModeToggleSwitch.IsOn != ViewModel.IsDarkModeActive)
+        {
+            await ViewModel.SetDarkModeActiveAsync(DarkModeToggleSwitch.IsOn);
+        }
+    }
+
+    private async void OnEccoCalibrateButtonClick(object sender, RoutedEventArgs e)
+    {
+        await ViewModel.Ecco.CalibrateAsync();
+    }
+
+    private async void OnConnectEccoButtonClick(object sender, RoutedEventArgs e)
+    {
+        await ViewModel.Ecco.SetActiveAsync(true);
+    }
 }
