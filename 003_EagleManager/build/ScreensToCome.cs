@@ -8,6 +8,5 @@ using Microsoft.UI.Xaml.Controls;
 
 namespace EagleManager.Views
 {
-    public sealed partial class Eagle5Page : Page { }
     public sealed partial class Eagle6Page : Page { }
 }

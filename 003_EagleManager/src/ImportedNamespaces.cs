@@ -26,3 +26,15 @@ namespace Accord.Statistics.Distributions.Univariate { }
 namespace EagleManager.Services.Interfaces { }
 namespace EagleManager.Pages { }
 namespace CommunityToolkit.WinUI.Extensions { }
+
+// Imported the same way by Eagle5Page's code-built tree, with nothing taken from them.
+namespace EagleManager.Devices { }
+namespace EagleManager.Files { }
+namespace EagleManager.Interfaces { }
+namespace EagleManager.Localization { }
+namespace EagleManager.MotionChart { }
+namespace EagleManager.Network { }
+namespace EagleManager.Settings { }
+namespace EagleManager.Utils { }
+namespace EagleManager.Web { }
+namespace EagleManager.AppNotifications { }

@@ -29,7 +29,6 @@ using Windows.Foundation;
 using Windows.Graphics;
 using System.IO.Ports;
 using System.Reflection.Emit;
-using static EagleManager.Views.ToolsPage;
 using LiveChartsCore;
 using LiveChartsCore.Defaults;
 using LiveChartsCore.SkiaSharpView;
@@ -245,7 +244,7 @@ public sealed partial class Eagle5Page : Page
 
         // Content
         ContentFrame = new Frame();
-        root.Children.Add(ContentFrame);
+        SettingsDialog.Content = ContentFrame;
 
         var startFirmwareUpdateButton = new Button();
         startFirmwareUpdateButton.Click += StartFirmwareUpdateModeButton_Click;
