@@ -20,6 +20,7 @@ namespace NAddressParser { }
 namespace CommunityToolkit.WinUI.Controls { }
 namespace Innovative.Geometry { }
 namespace Accord.Statistics.Distributions.Univariate { }
+namespace KSociety.SharpCubeProgrammer { }
 
 // Imported the same way by the screens' code-behind (Eagle3ButtonsConfigurationEditor, OutputPortButton,
 // EagleLeSettingsPage), with nothing taken from them.
@@ -27,7 +28,8 @@ namespace EagleManager.Services.Interfaces { }
 namespace EagleManager.Pages { }
 namespace CommunityToolkit.WinUI.Extensions { }
 
-// Imported the same way by Eagle5Page's code-built tree, with nothing taken from them.
+// Imported the same way by Eagle5Page's code-built tree, with nothing taken from them (Eagle6Page's
+// code-behind imports the programmer library's namespace above so).
 namespace EagleManager.Devices { }
 namespace EagleManager.Files { }
 namespace EagleManager.Interfaces { }

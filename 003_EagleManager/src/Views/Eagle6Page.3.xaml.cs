@@ -4,7 +4,7 @@ namespace EagleManager.Views;
 
 public sealed partial class Eagle6Page : Page
 {
-    private async void Label_DoubleTapped(object sender, Microsoft.UI.Xaml.Input.DoubleTappedRoutedEventArgs e)
+    private async void OnLabelTextBlockTapped(object sender, Microsoft.UI.Xaml.Input.TappedRoutedEventArgs e)
     {
         // Sender is cast to TextBlock, so this handler only works on TextBlock labels.
         EditLabelTextBox.Text = ((TextBlock)sender).Text;

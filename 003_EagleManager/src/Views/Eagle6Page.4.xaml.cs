@@ -49,12 +49,12 @@ public sealed partial class Eagle6Page : Page
         }
     }
 
-    private async void PowerSourceButton_Click(object sender, RoutedEventArgs e)
+    private async void OnPowerConsumptionButtonClick(object sender, RoutedEventArgs e)
     {
         await PowerSourceDialog.ShowAsync();
     }
 
-    private async void SettingsButton_Click(object sender, RoutedEventArgs e)
+    private async void OnSettingsButtonClick(object sender, RoutedEventArgs e)
     {
         // The settings page gets the dialog as its navigation parameter before the dialog is
         // shown.
@@ -62,7 +62,7 @@ public sealed partial class Eagle6Page : Page
         ContentDialogResult result = await SettingsDialog.ShowAsync();
     }
 
-    private async void ButtonSqmMap_Click(object sender, RoutedEventArgs e)
+    private async void OnSkyMapButtonClick(object sender, RoutedEventArgs e)
     {
         // The SQM map window opens only when this URL answers within 3000 ms; otherwise an in-app
         // notice dialog is shown.
@@ -123,5 +123,82 @@ public sealed partial class Eagle6Page : Page
                 ViewModel.HideGhostModeNotification();
             }
         }
+    }
+
+    private SqmMapWindow? _sqmWindow;
+
+    private void SqmWindow_Closed(object sender, WindowEventArgs args)
+    {
+        _sqmWindow = null;
+    }
+
+    private async void OnGhostModeToggleSwitchToggled(object sender, RoutedEventArgs e)
+    {
+        // The switch also moves when the stored state is loaded; only a change by the user is
+        // kept, and it shows the notice.
+        if (ViewModel.IsGhostModeActiveInitializedByCode) return;
+        ViewModel.SetGhostModeActiveAsync(GhostModeToggleSwitch.IsOn);
+        await GhostModeInfoContentShown(sender, EventArgs.Empty);
+    }
+
+    private async void OnDarkModeToggleSwitchToggled(object sender, RoutedEventArgs e)
+    {
+        // The switch also follows the mode read back from the unit; only a change is sent.
+        if (DarkModeToggleSwitch.IsOn != ViewModel.IsDarkModeActive)
+        {
+            await ViewModel.SetDarkModeActiveAsync(DarkModeToggleSwitch.IsOn);
+        }
+    }
+
+    private void OnPowerSourceDialogOpened(ContentDialog sender, ContentDialogOpenedEventArgs args)
+    {
+        PowerSourceChartFrame.Navigate(typeof(Charts.PowerSourceChartPage), ViewModel.LongChart, new SuppressNavigationTransitionInfo());
+    }
+
+    private void SqmMapDialogClosingEventHandler(ContentDialog sender, ContentDialogClosingEventArgs args)
+    {
+        // The notice page holds the dialog; it goes with it and is built again on the next click.
+        MapContentFrame.Content = null;
+    }
+
+    private void GhostModeInfoDialog_Opened(ContentDialog sender, ContentDialogOpenedEventArgs args)
+    {
+        HomePage.FillGhostModeInfo(sender, GhostModeInfoDialogLine1);
+    }
+
+    private async void OpenGhostInfoFile(Hyperlink sender, HyperlinkClickEventArgs args)
+    {
+        await JALLETIXUtils.OpenLocalPdfAsync(HomePage.GhostModeGuidePath);
+    }
+
+    private void StartFirmwareUpdateModeButton_Click(object sender, RoutedEventArgs e)
+    {
+        MainWindow.Current.NavigateTo(MainWindowPage.FirmwareUpdate, new SuppressNavigationTransitionInfo());
+    }
+
+    private void FwUpdateDiscard_Click(object sender, RoutedEventArgs e)
+    {
+        ViewModel.DiscardNotification(sender, e);
+        ViewModel.IsGhostModeFWInfoOpen = false;
+    }
+
+    private void OnOpenCalibrationWindowButtonClick(object sender, RoutedEventArgs e)
+    {
+        HomePage.OpenCalibrationWindow(typeof(Calibration.CalibrationPage), "Eye Calibration");
+    }
+
+    private void OnOpenMotionCalibrationWindowButtonClick(object sender, RoutedEventArgs e)
+    {
+        HomePage.OpenCalibrationWindow(typeof(Calibration.MotionCalibrationPage), "Motion Calibration");
+    }
+
+    private async void OnEccoCalibrateButtonClick(object sender, RoutedEventArgs e)
+    {
+        await ViewModel.Ecco.CalibrateAsync();
+    }
+
+    private async void OnConnectEccoButtonClick(object sender, RoutedEventArgs e)
+    {
+        await ViewModel.Ecco.SetActiveAsync(true);
     }
 }
