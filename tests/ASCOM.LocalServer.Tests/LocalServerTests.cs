@@ -157,8 +157,13 @@ namespace ASCOM.LocalServer.Tests
             {
                 string window = ServerProcess.WaitWindow("JALLETIX Switch v3.0");
                 Assert.NotEqual("", ServerProcess.WaitWindow("Detected"));
-                ServerProcess.ClickClose(window);
-                Assert.True(p.WaitForExit(10000));
+                // The X server may drop a click that comes while the window is still settling.
+                for (int i = 0; i < 5 && !p.HasExited; i++)
+                {
+                    ServerProcess.ClickClose(window);
+                    p.WaitForExit(2000);
+                }
+                Assert.True(p.HasExited);
                 Assert.Equal(0, p.ExitCode);
             }
         }
