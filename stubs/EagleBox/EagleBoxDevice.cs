@@ -69,6 +69,8 @@ public sealed class EagleBoxDevice : IDisposable
     public int NucStatus;
     public int LastNucButtonMilliseconds;
     public bool GBiasCalculating, CompassCalibrating, InclinometerCompensation;
+    /// <summary>Answer STORAGEsave with STORAGEsaveKO (a failing save).</summary>
+    public bool StorageSaveFails;
     public int GBiasMilliseconds = 1000, CompassQuality = 80, CompassCalibrationSaves, GBiasSaves;
     public readonly double[] InclinometerCoefficients = [1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0];
     /// <summary>I/O ports 1-4 as numbered on the wire: OUT1, OUT2, IN1, reset button.</summary>
@@ -324,6 +326,7 @@ public sealed class EagleBoxDevice : IDisposable
             case "NETIPSET" when _is6: IpAddress = a[0]; return "NETSETOK";
             case "NETMASKSET" when _is6: NetMask = a[0]; return "NETSETOK";
             case "NETGTWSET" when _is6: Gateway = a[0]; return "NETSETOK";
+            case "STORAGEsave" when _is6 && StorageSaveFails: return "STORAGEsaveKO";
             case "STORAGEsave" when _is6: StorageSaves++; if (a.Length > 0 && I(0) != 0) CpuResets++; return "STORAGEsaveOK";
             case "STORAGEFACTORYsave" when _is6: FactoryStorageSaves++; if (a.Length > 0 && I(0) != 0) CpuResets++; return "STORAGEFACTORYsaveOK";
             case "GNS" when _is6: return A("GNS", NucStatus);

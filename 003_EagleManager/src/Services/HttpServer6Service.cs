@@ -1077,26 +1077,55 @@ public class HttpServer6Service : IHttpServerService
         };
     }
 
+    /// <summary>
+    /// GET /getnucstatus
+    /// 
+    /// Request:
+    /// - none
+    /// 
+    /// Answer:
+    /// - result: "OK" or "KO"
+    /// - status: int (0 on, 1 off, 2 standby)
+    /// </summary>
+    /// <returns></returns>
     private object ParseRequestGetNucStatus(NameValueCollection query)
     {
-        var data = _historyService.Last.Compass ?? new GetCompassAnswerReceivedEventArgs();
-
-        return new GetCompassAnswer()
+        try
         {
-            angle = data.Angle,
-            error = data.Error,
-        };
+            var data = _eagleBoardService.GetNucStatusAsync().GetAwaiter().GetResult()!;
+
+            return new GetNucStatusAnswer()
+            {
+                status = (int)data.NucStatus,
+            };
+        }
+        catch (Exception ex)
+        {
+            return new ErrorAnswer() { error = ex.Message };
+        }
     }
 
+    /// <summary>
+    /// GET /setnucstatus
+    /// 
+    /// Request:
+    /// - ms: int (how long the NUC power button is pressed)
+    /// 
+    /// Answer:
+    /// - result: "OK" or "KO"
+    /// </summary>
+    /// <returns></returns>
     private object ParseRequestSetNucStatus(NameValueCollection query)
     {
-        var data = _historyService.Last.Compass ?? new GetCompassAnswerReceivedEventArgs();
+        var arg_time = query["ms"];
 
-        return new GetCompassAnswer()
-        {
-            angle = data.Angle,
-            error = data.Error,
-        };
+        if (arg_time == null) return new ErrorAnswer() { error = "Missing 'ms' param" };
+
+        if (!int.TryParse(arg_time, InvariantFormat, out var time) || time < 0) return new ErrorAnswer() { error = "Invalid time" };
+
+        _ = _eagleBoardService.SetNucPowerButtonAsync(time);
+
+        return new SetNucStatusAnswer();
     }
 
     private object ParseRequestGetMotion(NameValueCollection query)
@@ -1431,6 +1460,18 @@ public class HttpServer6Service : IHttpServerService
         public double angle { get; set; }
         public double error { get; set; }
 
+        public string result { get; set; } = "OK";
+    }
+
+    private class GetNucStatusAnswer
+    {
+        public int status { get; set; }
+
+        public string result { get; set; } = "OK";
+    }
+
+    private class SetNucStatusAnswer
+    {
         public string result { get; set; } = "OK";
     }
 

@@ -74,13 +74,17 @@ namespace EagleManager.Services.Boards
                 new(EagleBoardCommand.GetOutputCurrents,            "GC","GC",     ParseGetOutputCurrentsAnswer),
                 new(EagleBoardCommand.SetPortActive,                "SP","SPOK",   ParseGetPortActiveAnswer),
                 new(EagleBoardCommand.GetPortActive,                "GP","GPOK",   ParseGetPortActiveAnswer),
-                new(EagleBoardCommand.ResetPsuCpu,                  "CR","CROK",   null),
+                new(EagleBoardCommand.ResetCPU,                     "CR","CROK",   (_) => true),
                 new(EagleBoardCommand.SetOutputVoltage,             "SV","SVOK",   ParseGetOutputVoltageAnswer),
                 new(EagleBoardCommand.GetOutputVoltage,             "GV","GVOK",   ParseGetOutputVoltageAnswer),
                 new(EagleBoardCommand.SetUsbActive,                 "SH","SHOK",   ParseGetUsbActiveAnswer),
                 new(EagleBoardCommand.GetUsbActive,                 "GH","GHOK",   ParseGetUsbActiveAnswer),
                 new(EagleBoardCommand.ResetPsuUsb,                  "RH","RHOK",   (_) => true),
                 new(EagleBoardCommand.PlayBeep,                     "PB","PBOK",   (_) => true),
+                new(EagleBoardCommand.SetSerialNumber,              "SS74","SS74OK", (_) => true),
+                new(EagleBoardCommand.GetSerialNumber,              "GS74","GS74", (p) => new GetSerialNumberAnswerReceivedEventArgs { SerialNumber = p[0] }),
+                new(EagleBoardCommand.SetWindowsLicense,            "SL74","SL74OK", (_) => true),
+                new(EagleBoardCommand.GetWindowsLicense,            "GL74","GL74", (p) => new GetWindowsLicenseAnswerReceivedEventArgs { WindowsLicense = p[0] }),
                 new(EagleBoardCommand.ResetButton,                  string.Empty,"BT",ParseResetButtonClicked), // The command is emitted by board
                             };
 

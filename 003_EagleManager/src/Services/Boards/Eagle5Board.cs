@@ -117,7 +117,7 @@ namespace EagleManager.Services.Boards
                 new CommandInfo(Eagle5BoardCommand.SetOutputCurrentLimit, "SCL", "SCLOK", _ => true),
                 new CommandInfo(Eagle5BoardCommand.SetPortActive, "SP", "SPOK", ParseGetPortActiveAnswer),
                 new CommandInfo(Eagle5BoardCommand.GetPortActive, "GP", "GPOK", ParseGetPortActiveAnswer),
-                new CommandInfo(Eagle5BoardCommand.ResetPsuCpu, "CR", "CROK", null),
+                new CommandInfo(Eagle5BoardCommand.ResetCPU, "CR", "CROK", _ => true),
                 new CommandInfo(Eagle5BoardCommand.SetOutputVoltage, "SV", "SVOK",
                     ParseGetOutputVoltageAnswer),
                 new CommandInfo(Eagle5BoardCommand.SetOutputVoltage, "SV", "SVKO",

@@ -152,9 +152,10 @@ namespace EagleManager.Services.Boards
                     AnswerCode: "GPOK",
                     ParseGetPortActiveAnswer),
                 new CommandInfo(
-                    Eagle6BoardCommand.ResetPsuCpu,
+                    Eagle6BoardCommand.ResetCPU,
                     Code: "CR",
-                    AnswerCode: "CROK"),
+                    AnswerCode: "CROK",
+                    _ => true),
                 new CommandInfo(
                     Eagle6BoardCommand.SetOutputVoltage,
                     Code: "SV",
@@ -293,8 +294,7 @@ namespace EagleManager.Services.Boards
                 new CommandInfo(
                     Eagle6BoardCommand.SetNetworkMode,
                     Code: "NETMODESET",
-                    AnswerCode: "NETMODESETOK",
-                    _ => true),
+                    AnswerCode: "NETMODESETOK"),
                 new CommandInfo(
                     Eagle6BoardCommand.GetNetworkAddressIP,
                     Code: "NETIPGET",
@@ -313,8 +313,7 @@ namespace EagleManager.Services.Boards
                 new CommandInfo(
                     Eagle6BoardCommand.SetNetworkAddress,
                     Code: "NETIPSET",
-                    AnswerCode: "NETSETOK",
-                    _ => true),
+                    AnswerCode: "NETSETOK"),
                 new CommandInfo(
                     Eagle6BoardCommand.ApplyStorage,
                     Code: "STORAGEsave",
@@ -449,10 +448,10 @@ namespace EagleManager.Services.Boards
                     parseOutputPortConfigurationGet),
 
                 new CommandInfo(
-                    Eagle6BoardCommand.ApplyStorageError,
+                    Eagle6BoardCommand.ApplyStorage,
                     Code: "STORAGEsave",
                     AnswerCode: "STORAGEsaveKO",
-                    _ => true),
+                    _ => false),
             };
         }
 
@@ -912,7 +911,7 @@ namespace EagleManager.Services.Boards
             int bact = bEnabled ? 1 : 0;
             int bsave = bSave ? 1 : 0;
             string command = $"#SETH;{bact};{bsave}!";
-            return SendCommandAsync<bool>(Eagle6BoardCommand.SetNetworkMode, command);
+            return SendCommandAsync<bool>(Eagle6BoardCommand.SetNetworkEnabled, command);
         }
 
         public Task<GetEthernetEnabledAnswerReceivedEventArgs> GetEthernetEnableAsync()
@@ -1030,7 +1029,7 @@ namespace EagleManager.Services.Boards
         public Task<bool> SaveGBiasValuesAsync()
         {
             string command = "#LSMgbiasW!";
-            return SendCommandAsync<bool>(Eagle6BoardCommand.StartGBiasCalc, command);
+            return SendCommandAsync<bool>(Eagle6BoardCommand.StartGBiasSave, command);
         }
       
         /// <summary>
@@ -1166,7 +1165,7 @@ namespace EagleManager.Services.Boards
         {
             string state = Enabled ? "1" : "0";
             string command = "#LSMaccCompSet;" + state + "!";
-            return SendCommandAsync<bool>(Eagle6BoardCommand.SetInclinometerCalibration, command);
+            return SendCommandAsync<bool>(Eagle6BoardCommand.SetInclinometerCalibrationEnabled, command);
         }
 
         #endregion
@@ -1174,8 +1173,7 @@ namespace EagleManager.Services.Boards
         #region Inputs Outputs
         public Task<bool> SetIOPortAsync(EagleIOPorts port,bool val)
         {
-            // The payload is built from val only. The command always addresses I/O 1.
-            string command = $"#SIO;1;{((val == false)?0:1)}!";
+            string command = $"#SIO;{((int)port) + 1};{((val == false)?0:1)}!";
             return SendCommandAsync<bool>(Eagle6BoardCommand.SetIOPort, command);
         }
 
@@ -1936,7 +1934,7 @@ namespace EagleManager.Services.Boards
             {
                 var args = new GetIOPortAnswerReceivedEventArgs()
                 {
-                    eagleIOPort = (EagleIOPorts)intPort,
+                    eagleIOPort = (EagleIOPorts)(intPort - 1),
                     Status = intStatus == 0 ? false : true
                 };
                 GetIOPortAnswerReceived?.Invoke(this, args);

@@ -88,7 +88,7 @@ namespace EagleManager.Services.Boards
                 new (EagleBoardCommand.SetOutputCurrentLimit, "SCL", "SCLOK", _ => true),
                 new (EagleBoardCommand.SetPortActive, "SP", "SPOK", ParseGetPortActiveAnswer),
                 new (EagleBoardCommand.GetPortActive, "GP", "GPOK", ParseGetPortActiveAnswer),
-                new (EagleBoardCommand.ResetPsuCpu, "CR", "CROK"),
+                new (EagleBoardCommand.ResetCPU, "CR", "CROK", _ => true),
                 new (EagleBoardCommand.SetOutputVoltage, "SV", "SVOK", ParseGetOutputVoltageAnswer),
                 new (EagleBoardCommand.SetOutputVoltage, "SV", "SVKO", ParseSetOutputVoltageErrorAnswer),
                 new (EagleBoardCommand.GetOutputVoltage, "GV", "GVOK", ParseGetOutputVoltageAnswer),

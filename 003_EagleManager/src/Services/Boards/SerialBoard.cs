@@ -102,6 +102,7 @@ public abstract class SerialBoard<TCommand> : ISerialBoardService, IDisposable w
             _logService.Write($"Serial port {portName} timed out after {sw.ElapsedMilliseconds} ms", GetType().Name);
             // On timeout, any request the scan is waiting on gets null, and the semaphore is freed
             // so later commands are not blocked.
+            lock (_timeoutTimer)
             if (_waitedAnswer is not null)
             {
                 _timeoutTimer.Change(-1, -1);
@@ -236,6 +237,10 @@ public abstract class SerialBoard<TCommand> : ISerialBoardService, IDisposable w
         {
             _logService.Write("OnSerialPortDataReceived timeout", GetType().Name);
         }
+        catch (InvalidOperationException)
+        {
+            // On Unix, closing the port raises one last event, which finds the port closed.
+        }
     }
 
     /// <summary>
@@ -319,16 +324,21 @@ public abstract class SerialBoard<TCommand> : ISerialBoardService, IDisposable w
     }
 
     /// <summary>
-    /// If no matching answer comes in time, the request is dropped and the semaphore is released
-    /// for the next command.
+    /// If no matching answer comes in time, the request fails with a TimeoutException and the
+    /// semaphore is released for the next command.
     /// </summary>
     private void OnTimeoutTimerElapsed(object? pm)
     {
+        // TryConnectToPort may give up on the same request at the same time.
+        lock (_timeoutTimer)
         if (_waitedAnswer is not null)
         {
             _logService.Write($"Serial port timeout, expected answer to {_waitedAnswer.Value.Command}", GetType().Name);
+            var waitedAnswer = _waitedAnswer.Value;
             _waitedAnswer = null;
             _semaphore.Release();
+            // Failed only once cleared, as its waiter may go on to send the next command.
+            waitedAnswer.Tcs.SetException(new TimeoutException($"No answer to {waitedAnswer.Command}"));
         }
         else
         {
