@@ -237,10 +237,6 @@ public abstract class SerialBoard<TCommand> : ISerialBoardService, IDisposable w
         {
             _logService.Write("OnSerialPortDataReceived timeout", GetType().Name);
         }
-        catch (InvalidOperationException)
-        {
-            // On Unix, closing the port raises one last event, which finds the port closed.
-        }
     }
 
     /// <summary>
