@@ -151,6 +151,7 @@ public static class Eagle
         if (Model is
             EagleModel.Eagle3 or
             EagleModel.Eagle4 or
+            EagleModel.Eagle5 or
             EagleModel.Eagle6)
         {
             Eyes = new List<EyeId>
