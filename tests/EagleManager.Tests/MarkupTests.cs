@@ -57,4 +57,15 @@ public class MarkupTests
         }
         Assert.Empty(missing);
     }
+
+    [Fact]
+    public void EveryStringKeyTheCodeReads_HasItsText()
+    {
+        var keys = Directory.EnumerateFiles(SourceFolder(), "*.cs", SearchOption.AllDirectories)
+            .Where(f => !f.EndsWith(".g.cs"))
+            .SelectMany(f => System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(f), "\"([A-Za-z0-9_]+)\"\\.GetLocalized\\(\\)").Select(m => m.Groups[1].Value))
+            .Distinct().ToList();
+        Assert.NotEmpty(keys);
+        Assert.Empty(keys.Where(k => EagleManager.Extensions.StringExtensions.GetLocalized(k) == k));
+    }
 }
