@@ -1,41 +1,30 @@
 /*
  * Stand-in for the Windows entry points of ole32.dll, kernel32.dll and user32.dll that the local
  * server calls and Mono lacks (there is no COM on this machine). Mono maps those DLL names to this
- * library (see the server's .exe.config). Class factories register with an in-process table;
+ * library (see the server's .exe.config). Class factories register and revoke by cookie;
  * WM_QUIT posted to the main thread ends its Windows Forms message loop.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdint.h>
-#include <string.h>
 #include <unistd.h>
 #include <sys/syscall.h>
 
 #define S_OK 0
 #define E_INVALIDARG 0x80070057u
-#define REGCLS_SUSPENDED 4
 #define WM_QUIT 0x0012
 #define MAX_CLASSES 64
 
-typedef struct { uint8_t clsid[16]; void *unknown; uint32_t flags; int used; } ClassEntry;
-static ClassEntry classes[MAX_CLASSES];
-static int suspended;
+/* Registration cookies in use; nothing here activates a class object, so no more is kept. */
+static int registered[MAX_CLASSES];
 
 uint32_t GetCurrentThreadId(void) { return (uint32_t)syscall(SYS_gettid); }
-
-int32_t CoInitializeEx(void *reserved, uint32_t coinit) { return S_OK; }
-
-void CoUninitialize(void) { }
 
 int32_t CoRegisterClassObject(const uint8_t *clsid, void *unknown, uint32_t context, uint32_t flags, uint32_t *cookie)
 {
     for (int i = 0; i < MAX_CLASSES; i++) {
-        if (!classes[i].used) {
-            memcpy(classes[i].clsid, clsid, 16);
-            classes[i].unknown = unknown;
-            classes[i].flags = flags;
-            classes[i].used = 1;
-            if (flags & REGCLS_SUSPENDED) suspended = 1;
+        if (!registered[i]) {
+            registered[i] = 1;
             *cookie = (uint32_t)i + 1;
             return S_OK;
         }
@@ -45,15 +34,14 @@ int32_t CoRegisterClassObject(const uint8_t *clsid, void *unknown, uint32_t cont
 
 int32_t CoRevokeClassObject(uint32_t cookie)
 {
-    if (cookie < 1 || cookie > MAX_CLASSES || !classes[cookie - 1].used) return (int32_t)E_INVALIDARG;
-    classes[cookie - 1].used = 0;
-    classes[cookie - 1].unknown = 0;
+    if (cookie < 1 || cookie > MAX_CLASSES || !registered[cookie - 1]) return (int32_t)E_INVALIDARG;
+    registered[cookie - 1] = 0;
     return S_OK;
 }
 
-int32_t CoResumeClassObjects(void) { suspended = 0; return S_OK; }
+int32_t CoResumeClassObjects(void) { return S_OK; }
 
-int32_t CoSuspendClassObjects(void) { suspended = 1; return S_OK; }
+int32_t CoSuspendClassObjects(void) { return S_OK; }
 
 /* WM_QUIT: Application.Exit() through Mono's embedding API, which ends Application.Run. */
 int PostThreadMessage(uint32_t thread, uint32_t msg, uintptr_t wparam, intptr_t lparam)
