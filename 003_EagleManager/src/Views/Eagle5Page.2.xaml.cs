@@ -27,8 +27,15 @@ using Windows.Graphics;
 
 namespace EagleManager.Views
 {
-    public sealed partial class Eagle5Page
+    public sealed partial class Eagle5Page : Page
     {
+        public Eagle5Page()
+        {
+            // ViewModel is resolved by its initializer, before InitializeComponent, because x:Bind
+            // reads it while the page initializes.
+            this.InitializeComponent();
+        }
+
         public Eagle5ViewModel ViewModel { get; } = Ioc.Default.GetRequiredService<Eagle5ViewModel>();
 
         /// <summary>
