@@ -87,5 +87,15 @@ namespace MaterialSkin.Controls
         public bool AutoResize { get; set; }
         public int StartIndex { get => SelectedIndex; set { if (value < Items.Count) SelectedIndex = value; } }
         public bool UseTallSize { get; set; }
+
+        // The designer sets DrawMode = OwnerDrawVariable, as the real control draws its own items:
+        // each item, and the one shown, is drawn as its text in the control's Font and ForeColor.
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, e.Bounds, ForeColor, TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter);
+            base.OnDrawItem(e);
+        }
     }
 }

@@ -126,6 +126,7 @@ namespace ASCOM.BririLor.SafetyMonitor.Tests
             Hw.t5Limit = 3;
             Color vInLight = Color.Empty, t5Light = Color.Empty;
             bool refused = false, limitKept = false;
+            string vInShown = null;
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
@@ -137,6 +138,12 @@ namespace ASCOM.BririLor.SafetyMonitor.Tests
                     {
                         vInLight = Ui.Field<Label>(form, "isSafe_vIn").ForeColor;
                         t5Light = Ui.Field<Label>(form, "isSafe_t5").ForeColor;
+                        var op = Ui.Field<MaterialComboBox>(form, "op_vIn");
+                        using (var shown = new Bitmap(op.Width, op.Height))
+                        {
+                            op.DrawToBitmap(shown, new Rectangle(Point.Empty, op.Size));
+                            vInShown = Enumerable.Range(0, op.Width / 2).Any(x => shown.GetPixel(x, op.Height / 2).GetBrightness() < 0.4) ? op.Text : "";
+                        }
                         Ui.Field<MaterialSwitch>(form, "sw_t5").Checked = true;
                         var limit = Ui.Field<MaterialTextBox2>(form, "limit_t5");
                         var key = new KeyPressEventArgs('x');
@@ -154,6 +161,7 @@ namespace ASCOM.BririLor.SafetyMonitor.Tests
             }
             Assert.Equal(Color.FromArgb(255, 41, 199, 41), vInLight);
             Assert.Equal(Color.FromArgb(255, 50, 50, 50), t5Light);
+            Assert.Equal("Greater Than", vInShown);
             Assert.True(refused && limitKept);
             using (var profile = SafetyProfile())
             {
