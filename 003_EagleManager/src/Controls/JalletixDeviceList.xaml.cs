@@ -45,12 +45,12 @@ public sealed partial class JalletixDeviceList : UserControl
       {
         toggleButton.Unchecked -= ToggleButton_Unchecked;
         toggleButton.IsChecked = false;
-        var item = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == toggleButton.Name);
+        var item = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == DevID);
         item.isCommunicationEnabled = false;
         toggleButton.Unchecked += ToggleButton_Unchecked;
         return;
       }
-      var device = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == toggleButton.Name);
+      var device = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == DevID);
       device.isCommunicationEnabled = true;
     }
     catch (Exception)
@@ -69,7 +69,7 @@ public sealed partial class JalletixDeviceList : UserControl
       mutexCOM.ReleaseMutex();
       if (SerOverBTErr)
       {
-        var item = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == toggleButton.Name);
+        var item = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == DevID);
         toggleButton.Checked -= ToggleButton_Checked;
         toggleButton.IsChecked = true;
         item.isCommunicationEnabled = true;
@@ -77,7 +77,7 @@ public sealed partial class JalletixDeviceList : UserControl
         return;
       }
 
-      var device = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == toggleButton.Name);
+      var device = ViewModel.DevicesVM.FirstOrDefault(d => d.DeviceID == DevID);
       device.isCommunicationEnabled = false;
     }
     catch (Exception)
