@@ -59,7 +59,7 @@ public sealed partial class Eagle4Page : Page
 
     private async void OnSkyMapButtonClick(object sender, RoutedEventArgs e)
     {
-        if (await JALLETIXUtils.CheckForInternetConnection(3000, "https://maps.example/?mapType=arcgis"))
+        if (await JALLETIXUtils.CheckForInternetConnection(3000, "https://mappe.pellevo.com/?mapType=arcgis"))
         {
             try
             {
