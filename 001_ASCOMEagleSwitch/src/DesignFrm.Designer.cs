@@ -216,6 +216,18 @@ namespace ASCOM.EagleSwitch
             this.ledUsb_C = new Microsoft.VisualBasic.PowerPacks.OvalShape();
             this.ledUsb_B = new Microsoft.VisualBasic.PowerPacks.OvalShape();
             this.ledUsb_A = new Microsoft.VisualBasic.PowerPacks.OvalShape();
+            this.shapeContainer1 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer2 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer3 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer4 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer5 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer6 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer7 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer8 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer9 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer10 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer13 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.shapeContainer14 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
             this.eagleBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -302,6 +314,7 @@ namespace ASCOM.EagleSwitch
             this.mcEagle.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.mcEagle.Controls.Add(this.eagleStat);
             this.mcEagle.Controls.Add(this.lbEagleStat);
+            this.mcEagle.Controls.Add(this.shapeContainer2);
             this.mcEagle.Depth = 0;
             this.mcEagle.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.mcEagle.Location = new System.Drawing.Point(97, 76);
@@ -364,6 +377,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard3.Controls.Add(this.lb12v_v_4);
             this.materialCard3.Controls.Add(this.lb12vLb4);
             this.materialCard3.Controls.Add(this.materialLabel22);
+            this.materialCard3.Controls.Add(this.shapeContainer8);
             this.materialCard3.Depth = 0;
             this.materialCard3.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard3.Location = new System.Drawing.Point(78, 200);
@@ -439,6 +453,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard2.Controls.Add(this.lb12v_v_3);
             this.materialCard2.Controls.Add(this.lb12vLb3);
             this.materialCard2.Controls.Add(this.materialLabel17);
+            this.materialCard2.Controls.Add(this.shapeContainer4);
             this.materialCard2.Depth = 0;
             this.materialCard2.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard2.Location = new System.Drawing.Point(78, 138);
@@ -514,6 +529,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard1.Controls.Add(this.lb12v_v_2);
             this.materialCard1.Controls.Add(this.lb12vLb2);
             this.materialCard1.Controls.Add(this.materialLabel9);
+            this.materialCard1.Controls.Add(this.shapeContainer3);
             this.materialCard1.Depth = 0;
             this.materialCard1.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard1.Location = new System.Drawing.Point(78, 76);
@@ -589,6 +605,7 @@ namespace ASCOM.EagleSwitch
             this.mc12v1.Controls.Add(this.lb12v_v_1);
             this.mc12v1.Controls.Add(this.lb12vLb1);
             this.mc12v1.Controls.Add(this.lb12vNum1);
+            this.mc12v1.Controls.Add(this.shapeContainer1);
             this.mc12v1.Depth = 0;
             this.mc12v1.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.mc12v1.Location = new System.Drawing.Point(78, 14);
@@ -677,6 +694,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard4.Controls.Add(this.lbRca_v_7);
             this.materialCard4.Controls.Add(this.lbRcaLb7);
             this.materialCard4.Controls.Add(this.materialLabel24);
+            this.materialCard4.Controls.Add(this.shapeContainer5);
             this.materialCard4.Depth = 0;
             this.materialCard4.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard4.Location = new System.Drawing.Point(78, 138);
@@ -752,6 +770,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard14.Controls.Add(this.lbRca_v_6);
             this.materialCard14.Controls.Add(this.lbRcaLb6);
             this.materialCard14.Controls.Add(this.materialLabel19);
+            this.materialCard14.Controls.Add(this.shapeContainer14);
             this.materialCard14.Depth = 0;
             this.materialCard14.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard14.Location = new System.Drawing.Point(78, 76);
@@ -827,6 +846,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard13.Controls.Add(this.lbRca_v_5);
             this.materialCard13.Controls.Add(this.lbRcaLb5);
             this.materialCard13.Controls.Add(this.materialLabel7);
+            this.materialCard13.Controls.Add(this.shapeContainer13);
             this.materialCard13.Depth = 0;
             this.materialCard13.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard13.Location = new System.Drawing.Point(78, 14);
@@ -916,6 +936,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard8.Controls.Add(this.lbUsb_v_D);
             this.materialCard8.Controls.Add(this.lbUsbLbD);
             this.materialCard8.Controls.Add(this.materialLabel25);
+            this.materialCard8.Controls.Add(this.shapeContainer10);
             this.materialCard8.Depth = 0;
             this.materialCard8.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard8.Location = new System.Drawing.Point(78, 200);
@@ -991,6 +1012,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard7.Controls.Add(this.lbUsb_v_C);
             this.materialCard7.Controls.Add(this.lbUsbLbC);
             this.materialCard7.Controls.Add(this.materialLabel18);
+            this.materialCard7.Controls.Add(this.shapeContainer9);
             this.materialCard7.Depth = 0;
             this.materialCard7.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard7.Location = new System.Drawing.Point(78, 138);
@@ -1066,6 +1088,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard6.Controls.Add(this.lbUsb_v_B);
             this.materialCard6.Controls.Add(this.lbUsbLbB);
             this.materialCard6.Controls.Add(this.materialLabel13);
+            this.materialCard6.Controls.Add(this.shapeContainer7);
             this.materialCard6.Depth = 0;
             this.materialCard6.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard6.Location = new System.Drawing.Point(78, 76);
@@ -1141,6 +1164,7 @@ namespace ASCOM.EagleSwitch
             this.materialCard5.Controls.Add(this.lbUsb_v_A);
             this.materialCard5.Controls.Add(this.lbUsbLbA);
             this.materialCard5.Controls.Add(this.materialLabel8);
+            this.materialCard5.Controls.Add(this.shapeContainer6);
             this.materialCard5.Depth = 0;
             this.materialCard5.ForeColor = System.Drawing.Color.FromArgb(222, 255, 255, 255);
             this.materialCard5.Location = new System.Drawing.Point(78, 14);
@@ -1601,6 +1625,33 @@ namespace ASCOM.EagleSwitch
             this.ledUsb_A.Name = "ledUsb_A";
             this.ledUsb_A.SelectionColor = System.Drawing.Color.Red;
             this.ledUsb_A.Size = new System.Drawing.Size(15, 15);
+            // 
+            // shape containers
+            // 
+            this.shapeContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer2.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledEagleStat });
+            this.shapeContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer1.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.led12v1 });
+            this.shapeContainer3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer3.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.led12v2 });
+            this.shapeContainer4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer4.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.led12v3 });
+            this.shapeContainer8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer8.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.led12v4 });
+            this.shapeContainer13.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer13.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledRca5 });
+            this.shapeContainer14.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer14.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledRca6 });
+            this.shapeContainer5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer5.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledRca7 });
+            this.shapeContainer6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer6.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledUsb_A });
+            this.shapeContainer7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer7.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledUsb_B });
+            this.shapeContainer9.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer9.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledUsb_C });
+            this.shapeContainer10.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.shapeContainer10.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.ledUsb_D });
             // 
             // pictureBox2
             // 

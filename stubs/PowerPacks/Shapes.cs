@@ -44,7 +44,9 @@ namespace Microsoft.VisualBasic.PowerPacks
 
     public class ShapeContainer : UserControl
     {
-        public ShapeCollection Shapes { get; } = new ShapeCollection();
+        public ShapeContainer() => Shapes = new ShapeCollection(this);
+
+        public ShapeCollection Shapes { get; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -55,9 +57,13 @@ namespace Microsoft.VisualBasic.PowerPacks
 
     public class ShapeCollection : List<Shape>
     {
+        readonly ShapeContainer owner;
+
+        internal ShapeCollection(ShapeContainer owner) => this.owner = owner;
+
         public new void AddRange(IEnumerable<Shape> shapes)
         {
-            foreach (Shape shape in shapes) Add(shape);
+            foreach (Shape shape in shapes) shape.Parent = owner;
         }
     }
 }

@@ -1,8 +1,10 @@
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using ASCOM.EagleSwitch;
 using EagleManagerApi;
 using MaterialSkin.Controls;
+using Microsoft.VisualBasic.PowerPacks;
 using Microsoft.Win32;
 using Xunit;
 
@@ -38,6 +40,9 @@ namespace ASCOM.LocalServer.Tests
                 form.Show();
                 Assert.True(Ui.PumpUntil(() => Text(form, "lb12vLb1") == "Camera", 3000));
                 Assert.Equal("Detected", Text(form, "eagleStat"));
+                var led = Ui.Field<OvalShape>(form, "ledEagleStat");
+                Assert.Same(form, led.Parent?.FindForm());
+                Assert.Equal(Color.FromArgb(25, 135, 84), led.FillColor);
                 Assert.Equal("12v", Text(form, "lb12v_v_1"));
                 Assert.Equal("1.3A", Text(form, "lb12v_A_1"));
                 Assert.Equal("Focuser", Text(form, "lbUsbLbA"));
