@@ -202,8 +202,10 @@ namespace ASCOM.EagleSwitch
             eyeData = null;
             EagleData = null;
             // The next Tracer access builds a new logger and reads enTrace again.
-            traceLogger.Enabled = false;
-            traceLogger.Dispose();
+            if (traceLogger != null) {
+                traceLogger.Enabled = false;
+                traceLogger.Dispose();
+            }
             traceLogger = null;
             isSerialConn = false;
         }
@@ -226,10 +228,9 @@ namespace ASCOM.EagleSwitch
             }
             // Reached when no version is found or it is older than 2.0.0
             oldEagleManager = true;
-            // Setting Connected to false decrements the shared count and closes the channel at
-            // zero or below. When reached from the Connected setter, this runs inside the same
-            // lock, which C# lets one thread re-enter.
-            Connected = false;
+            // The channel is closed directly; the shared count is left to the Connected calls
+            // that own it.
+            CloseComunicationChannel();
             isWs = false;
             isConnected = false;
             MessageBox.Show(
@@ -937,7 +938,9 @@ namespace ASCOM.EagleSwitch
                 // "darkmode".
                 if (res != null && CanDrkMd) {
                     var darkmode = JsonConvert.DeserializeObject<Darkmode>(GetEagleData("getdarkmode"));
-                    UpdateDrkmStatus(darkmode.darkModeActive);
+                    if (darkmode != null) {
+                        UpdateDrkmStatus(darkmode.darkModeActive);
+                    }
                 }
 
                 return res;
