@@ -9,7 +9,7 @@ namespace EagleManager.Contracts.Services
     /// </summary>
     public class JalletixDevice : INotifyPropertyChanged
     {
-        private bool _isEnabled;
+        private bool _isEnabled = true;
         private bool _isCommunicationEnabled;
 
         public string DeviceID;
@@ -23,7 +23,7 @@ namespace EagleManager.Contracts.Services
 
         public bool isEnabled
         {
-            get { return true; }
+            get { return _isEnabled; }
             set
             {
                 // Notifies only on a real change, so assigning the same value twice raises one
