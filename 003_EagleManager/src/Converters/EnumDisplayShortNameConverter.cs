@@ -23,6 +23,8 @@ namespace EagleManager.Converters
                 return value.ToString();
 
             string name = Enum.GetName(value.GetType(), value);
+            if (name == null)
+                return value.ToString();
             var fi = valueType.GetField(name);
 
             if (fi != null)
