@@ -48,6 +48,7 @@ namespace EagleManager.Data
                         _queue.First!.Value.SetResult();
                         _queue.RemoveFirst();
                     }
+                    else _semaphore.Release();
                 }
             });
             return completion.Task;
