@@ -147,7 +147,7 @@ public static class Eagle
 
         OtherUsbs = otherUsbs;
 
-        // Other models leave Eyes as it was. At start-up that is the empty array.
+        // Other models get an empty Eyes list.
         if (Model is
             EagleModel.Eagle3 or
             EagleModel.Eagle4 or
@@ -159,6 +159,10 @@ public static class Eagle
                 new EyeId(Eye.Eye1),
                 new EyeId(Eye.Eye2)
             };
+        }
+        else
+        {
+            Eyes = Array.Empty<EyeId>();
         }
 
         HasGps = Model is

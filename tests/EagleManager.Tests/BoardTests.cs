@@ -23,6 +23,8 @@ public class BoardTests
         var version = (await box.Eagle.GetFirmwareVersionAsync())?.FirmwareVersion;
         Assert.Equal(model == "Eagle3" ? null : box.Device.FirmwareVersion, version);
         if (version != null) Assert.Equal(model is "Eagle4" or "EagleLe" ? 4 : model[5] - '0', Version.Parse(version).Major);
+        // EagleLe has no eye, whichever model was set before it.
+        Assert.Equal(model == "EagleLe" ? 0 : 2, EagleManager.Eagle.Eyes.Count());
     }
 
     [Theory]
