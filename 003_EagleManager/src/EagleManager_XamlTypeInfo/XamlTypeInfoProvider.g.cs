@@ -661,7 +661,7 @@ namespace EagleManager.EagleManager_XamlTypeInfo
                 break;
                 case 79: // EagleManager.Pages.Partials.JalletixAvailableDeviceList
                 {
-                    var type = new global::EagleManager.EagleManager_XamlTypeInfo.XamlUserType(this, typeName, userType, GetXamlTypeByName("EagleManager.Controls.JalletixAvailableDevices"));
+                    var type = new global::EagleManager.EagleManager_XamlTypeInfo.XamlUserType(this, typeName, userType, GetXamlTypeByName("EagleManager.Pages.Partials.JalletixAvailableDevices"));
                     type.Activator = Activate_79_JalletixAvailableDeviceList;
                     type.AddMemberName("ViewModel");
                     type.SetIsLocalType();
