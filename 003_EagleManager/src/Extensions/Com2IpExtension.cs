@@ -111,6 +111,7 @@ namespace EagleManager.Extensions
             // A Thread cannot be restarted, so each Start creates a new one. This method has no
             // try block, so an error opening the port reaches the caller.
             _comThread = new Thread(comRxThread);
+            _virtualSerialPort.ReadTimeout = COM_DEFAULT_R_TIMEOUT;
             _virtualSerialPort.Open();
             _comThread.Start();
             isConnected = true;
@@ -135,10 +136,10 @@ namespace EagleManager.Extensions
         }
 
         /// <summary>
-        /// The thread runs this async void method only until its first await. After that, the loop
-        /// continues on thread-pool continuations, and exceptions that escape cannot be observed.
+        /// The thread runs this whole loop and waits for each web request itself, so Join in Stop
+        /// returns only after the loop has exited.
         /// </summary>
-        public async void comRxThread()
+        public void comRxThread()
         {
             _bProcess = true;
 
@@ -167,7 +168,7 @@ namespace EagleManager.Extensions
 
                             try
                             {
-                                response = await _cli.webAsyncGet(_ip, url, req);
+                                response = _cli.webAsyncGet(_ip, url, req).GetAwaiter().GetResult();
                                 retryCnt = 0;
                             }
                             catch (Exception e)
