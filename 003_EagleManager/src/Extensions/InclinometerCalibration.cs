@@ -22,10 +22,18 @@ namespace EagleManager.Extensions
         }
 
         /// <summary>
-        /// These fields are static but are filled by the instance constructor, so Calc needs at
-        /// least one instance created first.
+        /// These fields are static and are filled at type initialization, so Calc can be called
+        /// before any instance is created.
         /// </summary>
-        private static double[][] outputsref = new double[6][];
+        private static double[][] outputsref = new double[6][]
+        {
+            new double[] { 0.0, 0.0, 1.0 },
+            new double[] { 0.0, 0.0, -1.0 },
+            new double[] { 0.0, 1.0, 0.0 },
+            new double[] { 0.0, -1.0, 0.0 },
+            new double[] { 1.0, 0.0, 0.0 },
+            new double[] { -1.0, 0.0, 0.0 }
+        };
         private static OrdinaryLeastSquares ols = new OrdinaryLeastSquares();
 
         /// <summary>
