@@ -943,7 +943,7 @@ namespace EagleManager.Extensions
             {
                 // When more than one Intel Wi-Fi driver is present, the last one enumerated
                 // decides the version.
-                if ((driver["DeviceName"] as string).ToLower().Contains("wi-fi"))
+                if ((driver["DeviceName"] as string)?.ToLower().Contains("wi-fi") == true)
                         {
                     string driverVersion = driver["DriverVersion"] as string;
                     retval = new Version(driverVersion);
