@@ -60,8 +60,12 @@ namespace EagleManager.Extensions
         {
             resultCollection.Clear();
             bBTSearchDone = false;
-            // Start throws unless the watcher is in the Created, Stopped or Aborted state, so
-            // overlapping searches fail.
+            // Start throws unless the watcher is in the Created, Stopped or Aborted state: a stop
+            // still in progress is waited out, and overlapping searches fail.
+            while (deviceWatcher.Status == DeviceWatcherStatus.Stopping)
+            {
+                await Task.Delay(500);
+            }
             deviceWatcher.Start();
             bBTDevFound = false;
             btFoundDeviceInfo = null;
@@ -114,6 +118,10 @@ namespace EagleManager.Extensions
         {
             resultCollection.Clear();
             bBTSearchDone = false;
+            while (deviceWatcher.Status == DeviceWatcherStatus.Stopping)
+            {
+                await Task.Delay(500);
+            }
             deviceWatcher.Start();
             btDevName = devSN;
             bBTDevFound = false;
