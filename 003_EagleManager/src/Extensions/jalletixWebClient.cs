@@ -5,14 +5,12 @@ namespace EagleManager.Extensions
 {
     /// <summary>
     /// Sends the jreq body with a GET to ajax.php. A new HttpClient is created for each call, and
-    /// responseString is shared between calls, so concurrent calls on one instance overwrite each
-    /// other.
+    /// each call keeps its own reply.
     /// </summary>
     public class jalletixWebClient
     {
         #region Private Vars
 
-        private string responseString;
         private string _error;
         private ILogService _logService;
         private const int MAX_RETRY = 4;
@@ -57,13 +55,13 @@ namespace EagleManager.Extensions
 
             // The TIMEOUT JSON is preset so the callback still gets a well-formed reply when the
             // request fails.
-            responseString = "{\"res\":{\"get\":{\"ERROR\":\"TIMEOUT\"}}}";
+            string replyString = "{\"res\":{\"get\":{\"ERROR\":\"TIMEOUT\"}}}";
 
             try
             {
                 var response = await client.SendAsync(request, cts.Token).ConfigureAwait(true);
 
-                responseString = await response.Content.ReadAsStringAsync();
+                replyString = await response.Content.ReadAsStringAsync();
                 return;
             }
             catch (System.Net.WebException e)
@@ -104,7 +102,7 @@ namespace EagleManager.Extensions
             }
             finally
             {
-                recCallback?.Invoke(ip, responseString);
+                recCallback?.Invoke(ip, replyString);
             }
         }
         /// <summary>
@@ -128,7 +126,7 @@ namespace EagleManager.Extensions
                 var content = new StringContent(jreq, Encoding.UTF8, "text/plain");
                 request.Content = content;
 
-                responseString = "{\"res\":{\"get\":{\"ERROR\":\"TIMEOUT\"}}}";
+                string replyString = "{\"res\":{\"get\":{\"ERROR\":\"TIMEOUT\"}}}";
 
                 try
                 {
@@ -137,7 +135,7 @@ namespace EagleManager.Extensions
                     var response = await client.SendAsync(request, cts.Token).ConfigureAwait(false);
                     // A non-success status code does not throw here; its body is returned as the
                     // reply.
-                    responseString = await response.Content.ReadAsStringAsync();
+                    replyString = await response.Content.ReadAsStringAsync();
                 }
                 catch (System.Net.WebException e)
                 {
@@ -166,7 +164,7 @@ namespace EagleManager.Extensions
                     throw e;
                 }
 
-                return responseString;
+                return replyString;
 
             }
             finally
