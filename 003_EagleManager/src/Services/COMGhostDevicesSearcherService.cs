@@ -352,7 +352,10 @@ public class COMGhostDevicesSearcherService : ICOMGhostDevicesSearcherService
                                     physicalSeriesList.Add(myGhost); 
                                 }
                                 else
+                                {
+                                    physicalSeriesList.Add(devInFullList);
                                     skip = true;
+                                }
                             }
                             else
                             {
@@ -757,6 +760,7 @@ public class COMGhostDevicesSearcherService : ICOMGhostDevicesSearcherService
         catch (Exception ex)
         {
             _logService.Write("WiFi AP2STA Error: " + ex.Message, GetType().Name);
+            errorN = comGhostConnectionErrorCodes.COM_GHOST_LANCFG_ERROR;
             goto set_error;
         }
         finally
