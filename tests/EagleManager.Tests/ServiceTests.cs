@@ -183,5 +183,10 @@ public class ServiceTests
         // Same number, other kind or port: another entity.
         Assert.NotEqual("Camera", restored.GetUsbPortDataService(new UsbId(Usb.A)).DisplayName);
         Assert.NotEqual("Camera", restored.GetCurrentPortDataService(new CurrentPortId(CurrentPort.Port2)).DisplayName);
+
+        // Clearing the devices drops the ones already handed out too.
+        var device = restored.GetJalletixDeviceDataService("SN1");
+        restored.ClearJalletixDevicesDataServices();
+        Assert.NotSame(device, restored.GetJalletixDeviceDataService("SN1"));
     }
 }

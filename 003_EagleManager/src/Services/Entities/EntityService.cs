@@ -12,7 +12,7 @@ namespace EagleManager.Services.Entities;
 public class EntityService : IEntityService
 {
     private readonly ISettingsService _settingsService;
-    private readonly ISettingsService _jalletixDevicesSettings;
+    private ISettingsService _jalletixDevicesSettings;
     private readonly Dictionary<string, IPortDataService> _ports = [];
     private readonly Dictionary<string, IEccoProbeDataService> _probes = [];
     private readonly Dictionary<string, IEyeDataService> _eyes = [];
@@ -178,9 +178,10 @@ public class EntityService : IEntityService
 
     public void ClearJalletixDevicesDataServices()
     {
-        // Removes the stored devices but leaves _jalletixDevices and _jalletixDevicesSettings as they are,
-        // so cached entities still return.
+        // Removes the stored devices, drops the cached entities and takes a fresh composite setting.
+        _jalletixDevices.Clear();
         _settingsService.RemoveSetting("JalletixDevices");
+        _jalletixDevicesSettings = _settingsService.GetCompositeSetting("JalletixDevices");
     }
 
     [return: NotNullIfNotNull(nameof(device))]
