@@ -35,9 +35,9 @@ public abstract class PortDataService : DataService, IPortDataService
 
     public int Id { get; }
     /// <summary>
-    /// Gives 0, 1 or 2; for example id 4 gives column 1.
+    /// Gives 0 or 1; for example id 4 gives column 1.
     /// </summary>
-    public int Column2x2 => Id % 3;
+    public int Column2x2 => (Id - 1) % 2;
 
     public string DisplayName
     {
