@@ -71,12 +71,17 @@ public class FirmwareUpdateService : ObservableObject, IFirmwareUpdateService
                     "b94bc7c02c0f135ac5631718706bf09fd2cfd277dd374a876e66e189c35fd8f5")
             ];
         }
+        else
+        {
+            AvailableFirmwareVersionInfos = [];
+        }
 
         var availableFirmwareVersionInfos = AvailableFirmwareVersionInfos;
         // The last list entry is taken as the newest, so entries must stay in ascending version
-        // order. Any model other than Eagle5 or Eagle6 leaves the list null and this line throws
-        // during construction.
-        LatestFirmwareVersionInfo = availableFirmwareVersionInfos[availableFirmwareVersionInfos.Count - 1];
+        // order. Any model other than Eagle5 or Eagle6 gets an empty list and no latest entry.
+        LatestFirmwareVersionInfo = availableFirmwareVersionInfos.Count > 0
+            ? availableFirmwareVersionInfos[availableFirmwareVersionInfos.Count - 1]
+            : null!;
     }
 
     public bool IsSupported { get; }
@@ -438,8 +443,7 @@ public class FirmwareUpdateService : ObservableObject, IFirmwareUpdateService
                 portName = PortName,
             };
 
-            // If the connect fails, nothing is executed and Status stays Booting rather than
-            // becoming Error.
+            // If the connect fails, nothing is executed and Status becomes Error.
             var connectResult = cubeProgrammerApi.ConnectUsartBootloader(usartConnectParameters);
 
             if (connectResult.Equals(CubeProgrammerError.CubeprogrammerNoError))
@@ -451,7 +455,17 @@ public class FirmwareUpdateService : ObservableObject, IFirmwareUpdateService
             await Task.Delay(10);
             cubeProgrammerApi.Disconnect();
 
-            _logService.Write("End boot firmware", nameof(FirmwareUpdateService));
+            if (connectResult.Equals(CubeProgrammerError.CubeprogrammerNoError))
+            {
+                Status = FirmwareUpdateStatus.Completed;
+                _logService.Write("End boot firmware", nameof(FirmwareUpdateService));
+            }
+            else
+            {
+                Status = FirmwareUpdateStatus.Error;
+                _logService.Write("Error booting firmware", nameof(FirmwareUpdateService));
+                _logService.Write(connectResult.ToString(), nameof(FirmwareUpdateService));
+            }
         }
         catch (Exception ex)
         {
