@@ -176,5 +176,5 @@ public class HistoryExportService : IHistoryExportService
         => await CreateFileAsync(fileTask, ["Timestamp", "Motion"]);
 
     internal static StreamWriter CreateWriter(StorageFile file)
-        => new StreamWriter(file.Path);
+        => new StreamWriter(file.Path, append: true);
 }
