@@ -133,7 +133,10 @@ public class HttpServer5Service : IHttpServerService
 
         NameValueCollection parameters = HttpUtility.ParseQueryString(request.Url.Query);
 
-        object answer = request.Url.AbsolutePath switch
+        object answer;
+        try
+        {
+        answer = request.Url.AbsolutePath switch
         {
             #region Default
 
@@ -204,6 +207,12 @@ public class HttpServer5Service : IHttpServerService
             // All other requests
             _ => UnknownRequestError
         };
+        }
+        catch (Exception ex)
+        {
+            _logService.Write(ex, GetType().Name);
+            answer = new ErrorAnswer { error = "Request failed" };
+        }
 
         try
         {
@@ -284,7 +293,7 @@ public class HttpServer5Service : IHttpServerService
         {
             index = int.Parse(indexText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -329,7 +338,7 @@ public class HttpServer5Service : IHttpServerService
         {
             index = int.Parse(indexText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -369,7 +378,7 @@ public class HttpServer5Service : IHttpServerService
         {
             index = int.Parse(indexText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -406,7 +415,7 @@ public class HttpServer5Service : IHttpServerService
         {
             index = int.Parse(indexText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -486,7 +495,7 @@ public class HttpServer5Service : IHttpServerService
         {
             index = int.Parse(indexText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -511,7 +520,7 @@ public class HttpServer5Service : IHttpServerService
             {
                 state = int.Parse(stateText, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 state = 0;
             }
@@ -553,7 +562,7 @@ public class HttpServer5Service : IHttpServerService
         {
             index = int.Parse(indexText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -578,7 +587,7 @@ public class HttpServer5Service : IHttpServerService
             {
                 state = int.Parse(stateText, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 state = 0;
             }
@@ -664,7 +673,7 @@ public class HttpServer5Service : IHttpServerService
         {
             time = int.Parse(timeText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             time = 0;
         }
@@ -693,7 +702,7 @@ public class HttpServer5Service : IHttpServerService
         {
             time = int.Parse(timeMs, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             time = 200;
         }
@@ -722,7 +731,7 @@ public class HttpServer5Service : IHttpServerService
         {
             active = int.Parse(activeText, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             active = 0;
         }
@@ -812,7 +821,7 @@ public class HttpServer5Service : IHttpServerService
             {
                 index = int.Parse(idxText, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 index = -1;
             }
@@ -906,7 +915,7 @@ public class HttpServer5Service : IHttpServerService
             {
                 offset = int.Parse(offsetString, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 offset = -1;
             }
