@@ -221,7 +221,7 @@ public class HttpServerService : IHttpServerService
         int idx;
 
         try { idx = int.Parse(indexStr, InvariantFormat); }
-        catch (FormatException) { idx = -1; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
 
         if (idx < 5 || idx > 7)
             return new ErrorAnswer { error = "Invalid index" };
@@ -257,7 +257,7 @@ public class HttpServerService : IHttpServerService
         int idx;
 
         try { idx = int.Parse(indexStr, InvariantFormat); }
-        catch (FormatException) { idx = -1; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
 
         if (idx < 1 || idx > 4)
             return new ErrorAnswer { error = "Invalid index" };
@@ -287,7 +287,7 @@ public class HttpServerService : IHttpServerService
         int idx;
 
         try { idx = int.Parse(indexStr, InvariantFormat); }
-        catch (FormatException) { idx = -1; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
 
         if (idx < 1 || idx > 4)
             return new ErrorAnswer { error = "Invalid index" };
@@ -314,7 +314,7 @@ public class HttpServerService : IHttpServerService
         int idx;
 
         try { idx = int.Parse(indexStr, InvariantFormat); }
-        catch (FormatException) { idx = -1; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
 
         if (idx < 5 || idx > 7)
             return new ErrorAnswer { error = "Invalid index" };
@@ -381,7 +381,7 @@ public class HttpServerService : IHttpServerService
         int idx;
 
         try { idx = int.Parse(indexStr, InvariantFormat); }
-        catch (FormatException) { idx = -1; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
 
         if (idx < 1 || idx > 4)
             return new ErrorAnswer { error = "Invalid index" };
@@ -401,7 +401,7 @@ public class HttpServerService : IHttpServerService
             int state;
 
             try { state = int.Parse(stateStr, InvariantFormat); }
-            catch (FormatException) { state = 0; }
+            catch (Exception ex) when (ex is FormatException or OverflowException) { state = 0; }
 
             if (state == 0)
             {
@@ -438,7 +438,7 @@ public class HttpServerService : IHttpServerService
         int idx;
 
         try { idx = int.Parse(indexStr, InvariantFormat); }
-        catch (FormatException) { idx = -1; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
 
         if (idx < 1 || idx > 4)
             return new ErrorAnswer { error = "Invalid index" };
@@ -458,7 +458,7 @@ public class HttpServerService : IHttpServerService
             int state;
 
             try { state = int.Parse(stateStr, InvariantFormat); }
-            catch (FormatException) { state = 0; }
+            catch (Exception ex) when (ex is FormatException or OverflowException) { state = 0; }
 
             _historyService.Last.UsbActives[idx] = state != 0;
             _historyService.Last.PortActives[idx] = state != 0;
@@ -560,7 +560,7 @@ public class HttpServerService : IHttpServerService
         int time;
 
         try { time = int.Parse(timeStr, InvariantFormat); }
-        catch (FormatException) { time = 0; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { time = 0; }
 
         if (time < 0)
             return new ErrorAnswer { error = "Invalid time" };
@@ -580,7 +580,7 @@ public class HttpServerService : IHttpServerService
         int time;
 
         try { time = int.Parse(timeStr, InvariantFormat); }
-        catch (FormatException) { time = 200; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { time = 200; }
 
         if (time < 0)
             return new ErrorAnswer { error = "Invalid time" };
@@ -600,7 +600,7 @@ public class HttpServerService : IHttpServerService
         int state;
 
         try { state = int.Parse(activeStr, InvariantFormat); }
-        catch (FormatException) { state = 0; }
+        catch (Exception ex) when (ex is FormatException or OverflowException) { state = 0; }
 
         if (state < 0 || state > 1)
             return new ErrorAnswer { error = "Invalid value" };
@@ -671,7 +671,7 @@ public class HttpServerService : IHttpServerService
         if (indexStr != null)
         {
             try { idx = int.Parse(indexStr, InvariantFormat); }
-            catch (FormatException) { idx = -1; }
+            catch (Exception ex) when (ex is FormatException or OverflowException) { idx = -1; }
             idx = idx + 1; // Clients start the index at 0.
             if (idx < 1 || idx > 2)
                 return new ErrorAnswer { error = "Invalid index" };
