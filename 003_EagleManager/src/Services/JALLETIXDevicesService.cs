@@ -406,12 +406,21 @@ public class JALLETIXDevicesService : IJalletixDevicesService
 
                 // The device stays in _connectingJALLETIXDevices for the whole add, including HTTP and
                 // COM allocation, and is removed even if the add fails.
-                await addPeriph(wfdd);
-
-                lock ( _connectingJALLETIXDevices )
+                try
                 {
-                    _logService.Write("Remove Device " + wfdd.DeviceId, this.GetType().Name);
-                    _connectingJALLETIXDevices.Remove(wfdd);
+                    await addPeriph(wfdd);
+                }
+                catch (Exception err)
+                {
+                    _logService.Write("Add Device Error: " + err.Message, this.GetType().Name);
+                }
+                finally
+                {
+                    lock ( _connectingJALLETIXDevices )
+                    {
+                        _logService.Write("Remove Device " + wfdd.DeviceId, this.GetType().Name);
+                        _connectingJALLETIXDevices.Remove(wfdd);
+                    }
                 }
             }
         }
