@@ -22,7 +22,7 @@ public class LogService : ILogService
     {
         _file = file;
         // FileShare.Read lets other programs read the log while this writer holds it open.
-        _stream = File.Open(_file.Path, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
+        _stream = File.Open(_file.Path, FileMode.Append, FileAccess.Write, FileShare.Read);
         _streamWriter = new StreamWriter(_stream);
     }
 
