@@ -94,7 +94,14 @@ public class MQTTMapPublisherService : IMQTTMapPublisherService
        // stopped.
        PeriodicTimer = new System.Threading.Timer(async _ =>
        {
-            await ProcessMQTTPub();
+            try
+            {
+                await ProcessMQTTPub();
+            }
+            catch (Exception ex)
+            {
+                _logService.Write($"MQTT Publish Failed: {ex.Message}", "MQTTMapPublisherService");
+            }
        }, null, TimeSpan.Zero, TimeSpan.FromSeconds(SEND_PERIOD_SECONDS));
 
 
@@ -103,6 +110,8 @@ public class MQTTMapPublisherService : IMQTTMapPublisherService
     public void Stop()
     {
         bRun = false;        
+        PeriodicTimer?.Dispose();
+        PeriodicTimer = null;
     }
 
     private void PreferencesService_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -209,12 +218,12 @@ public class MQTTMapPublisherService : IMQTTMapPublisherService
 
             astronomicalNightStart   = solarTimes.DuskAstronomical;
             // Night runs from today's astronomical dusk to tomorrow's dawn, e.g. dusk 22:10 and
-            // dawn 04:30 give 6 h 20 min. The hours before today's dawn fall outside this window.
+            // dawn 04:30 give 6 h 20 min. The hours before today's dawn are checked separately.
             astronomicalNightEnd     = solarTimes.DawnAstronomical.AddDays(1);
             astronomicalNightDuration= astronomicalNightEnd - astronomicalNightStart;
 
             DateTime now             = DateTime.Now;
-            if (astronomicalNightStart < now && now < astronomicalNightEnd)
+            if ((astronomicalNightStart < now && now < astronomicalNightEnd) || now < solarTimes.DawnAstronomical)
                 isNight = true;
         }
     }
