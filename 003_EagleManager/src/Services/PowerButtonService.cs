@@ -3,6 +3,7 @@ using EagleManager.Contracts.Services;
 using Microsoft.Extensions.Logging;
 
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 
 namespace EagleManager.Services;
 
@@ -11,6 +12,10 @@ public class PowerButtonService : IPowerButtonService
     private readonly IPreferencesService _preferencesService;
     private readonly ILogService _logService;
     private readonly IButtonsConfigurationService _buttonsConfigurationService;
+
+    [DllImport("powrprof.dll", SetLastError = true)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    private static extern bool SetSuspendState([MarshalAs(UnmanagedType.U1)] bool hibernate, [MarshalAs(UnmanagedType.U1)] bool forceCritical, [MarshalAs(UnmanagedType.U1)] bool disableWakeEvent);
 
     public PowerButtonService(IPreferencesService preferencesService, ILogService logService, IButtonsConfigurationService buttonsConfigurationService)
     {
@@ -48,9 +53,9 @@ public class PowerButtonService : IPowerButtonService
                 Process.Start(new ProcessStartInfo() { FileName = "shutdown.exe", Arguments = "-r -t 0", CreateNoWindow = true, UseShellExecute = false });
                 break;
             case PowerButtonFunction.Standby:
-                // The three SetSuspendState arguments are passed as text to rundll32 in this
+                // The three SetSuspendState arguments are passed directly to the function in this
                 // order.
-                Process.Start(new ProcessStartInfo() { FileName = "rundll32.exe", Arguments = "powrprof.dll,SetSuspendState 0,1,0", CreateNoWindow = true, UseShellExecute = false });
+                SetSuspendState(false, true, false);
                 break;
         }
     }
