@@ -14,11 +14,13 @@ namespace ManagedNativeWifi
     }
 
     /// <summary>
-    /// Default stores the EAP user data for the current user.
+    /// Who a saved profile is for; the values are WlanSetProfile's flags.
     /// </summary>
-    public enum EapXmlType
+    public enum ProfileType
     {
-        Default = 0,
+        AllUser = 0,
+        GroupPolicy = 1,
+        PerUser = 2,
     }
 
     public class InterfaceInfo
@@ -138,12 +140,13 @@ namespace ManagedNativeWifi
                 [AcmDisconnected], [], timeout);
 
         /// <summary>
-        /// Stores EAP user data (credentials) for a saved profile; false when Windows refuses it.
+        /// Saves a profile from its XML, replacing one of the same name when overwrite is true;
+        /// false when Windows refuses it.
         /// </summary>
-        public static bool SetProfileEapXmlUserData(Guid interfaceId, string profileName, EapXmlType eapXmlType, string userDataXml)
+        public static bool SetProfile(Guid interfaceId, ProfileType profileType, string profileXml, string? profileSecurity, bool overwrite)
         {
             using var client = new Client();
-            return WlanSetProfileEapXmlUserData(client.Handle, ref interfaceId, profileName, (uint)eapXmlType, userDataXml, IntPtr.Zero) == 0;
+            return WlanSetProfile(client.Handle, ref interfaceId, (uint)profileType, profileXml, profileSecurity, overwrite, IntPtr.Zero, out _) == 0;
         }
 
         /// <summary>
@@ -297,7 +300,7 @@ namespace ManagedNativeWifi
         private static extern uint WlanDisconnect(IntPtr hClientHandle, ref Guid pInterfaceGuid, IntPtr pReserved);
 
         [DllImport("wlanapi.dll", CharSet = CharSet.Unicode)]
-        private static extern uint WlanSetProfileEapXmlUserData(IntPtr hClientHandle, ref Guid pInterfaceGuid, string strProfileName, uint dwFlags, string strEapXmlUserData, IntPtr pReserved);
+        private static extern uint WlanSetProfile(IntPtr hClientHandle, ref Guid pInterfaceGuid, uint dwFlags, string strProfileXml, string? strAllUserProfileSecurity, bool bOverwrite, IntPtr pReserved, out uint pdwReasonCode);
 
         [DllImport("wlanapi.dll")]
         private static extern uint WlanRegisterNotification(IntPtr hClientHandle, uint dwNotifSource, bool bIgnoreDuplicate, WLAN_NOTIFICATION_CALLBACK? funcCallback, IntPtr pCallbackContext, IntPtr pReserved, out uint pdwPrevNotifSource);

@@ -66,7 +66,7 @@ namespace EagleManager.Services
         {
             _logService = logService;
             _apService = apService;
-            _searcherThread = null;
+            _searcherThread = new Thread(WiFiSearcher);
         }
 
 
@@ -422,7 +422,7 @@ namespace EagleManager.Services
                 profileXml = getConnectionProfile(SSID, Password);
                 // The profile is installed under the SSID as its name, and then the connect call
                 // below uses that same name.
-                NativeWifi.SetProfileEapXmlUserData(net.Interface.Id,SSID, EapXmlType.Default, profileXml);
+                NativeWifi.SetProfile(net.Interface.Id, ProfileType.AllUser, profileXml, null, true);
 
                 var isSuccess = await NativeWifi.ConnectNetworkAsync(
                         net.Interface.Id,
@@ -537,7 +537,7 @@ namespace EagleManager.Services
                     {
                         removeDev(fD);
                     }
-                    bSuccessfullyDone = true;
+                    bSuccessfullyDone = (errorN == WifiConnectionErrorCodes.WIFI_CONNECTION_OK);
                 }
                 else
                 {
