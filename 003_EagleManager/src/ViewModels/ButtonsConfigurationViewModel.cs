@@ -144,8 +144,9 @@ public class ButtonsConfigurationViewModel : ViewModel
                 _darkmodeDataService.IsActiveBeforeShutdown = value;
             }
 
-            // Toggling dark mode also sets whether the whole configuration is active, which
-            // overwrites IsEnabled in preferences without raising its change notification.
+            // Toggling dark mode also sets whether the whole configuration is active, and keeps
+            // IsEnabled in step with it.
+            IsEnabled = value;
             _preferencesService.SetConfigurationActive(_configuration, value);
         }
 
