@@ -70,7 +70,11 @@ public partial class CompassCalibrationViewModel : ObservableObject, IDisposable
     {
         if (res)
         {
-            await _eagleBoardService.SaveGBiasValuesAsync();
+            try
+            {
+                await _eagleBoardService.SaveGBiasValuesAsync();
+            }
+            catch (Exception) { }
         }
     }
 
@@ -137,8 +141,11 @@ public partial class CompassCalibrationViewModel : ObservableObject, IDisposable
         {
             counterTimer.Stop();
             counterTimer.Enabled = false;
-            IsBiasDone = true;
-            _dispatcherQueue.TryEnqueue(() => IsBiasInProgress = false);
+            _dispatcherQueue.TryEnqueue(() =>
+            {
+                IsBiasDone = true;
+                IsBiasInProgress = false;
+            });
         }
 
         // One tick is 100/32 = 3.125 percent; tick 16 gives 50. The divisor repeats the time limit
@@ -164,10 +171,17 @@ public partial class CompassCalibrationViewModel : ObservableObject, IDisposable
     {
         if (!IsBiasInProgress) // initiate calibration
         {
+            if (IsCompassInProgress)
+            {
+                _compassTimer?.Stop();
+                await StopCompassCalibrationAsync();
+            }
+
             _dispatcherQueue.TryEnqueue(() =>
             {
                 IsBiasInProgress = true;
                 IsCompassInProgress = false;
+                CompassButtonString = "Start";
             });
 
             counterTimer = new System.Timers.Timer();
@@ -475,7 +489,13 @@ public partial class CompassCalibrationViewModel : ObservableObject, IDisposable
         var culture = System.Globalization.CultureInfo.InvariantCulture;
 
         // A comma is taken as a decimal point, so "1,5" parses as 1.5. Any field that fails to
-        // parse is sent as 0, and a null field throws.
+        // parse is sent as 0; nothing is sent while any field is null.
+        if (c00 == null || c01 == null || c02 == null || c10 == null || c11 == null || c12 == null ||
+            c20 == null || c21 == null || c22 == null || off0 == null || off1 == null || off2 == null)
+        {
+            return false;
+        }
+
         double.TryParse(c00.Replace(',', '.'), culture, out coeffs[0]);
         double.TryParse(c01.Replace(',', '.'), culture, out coeffs[1]);
         double.TryParse(c02.Replace(',', '.'), culture, out coeffs[2]);
