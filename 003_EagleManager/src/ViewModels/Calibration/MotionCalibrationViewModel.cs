@@ -172,7 +172,11 @@ namespace EagleManager.ViewModels.Calibration
         {
             if (res == true)
             {
-                await _eagleBoardService.SaveGBiasValuesAsync();
+                try
+                {
+                    await _eagleBoardService.SaveGBiasValuesAsync();
+                }
+                catch (Exception) { }
             }
         }
 
@@ -225,9 +229,9 @@ namespace EagleManager.ViewModels.Calibration
             {
                 counterTimer.Stop();
                 counterTimer.Enabled = false;
-                IsBiasDone = true;
                 _dispatcherQueue.TryEnqueue(() =>
                 {
+                    IsBiasDone = true;
                     IsBiasInProgress = false;
                     BiasCalibrationDone = 3;
                 });
@@ -543,10 +547,17 @@ namespace EagleManager.ViewModels.Calibration
         {
             if (IsBiasInProgress == false)
             {
+                if (IsCompassInProgress)
+                {
+                    _compassTimer?.Stop();
+                    await StopCompassCalibrationAsync();
+                }
+
                 _dispatcherQueue.TryEnqueue(() =>
                 {
                     IsBiasInProgress = true;
                     IsCompassInProgress = false;
+                    CompassButtonString = "Start";
                 });
                 BiasCalibrationDone = 0;
                 counterTimer = new System.Timers.Timer();
@@ -687,21 +698,21 @@ namespace EagleManager.ViewModels.Calibration
 
             // Commas become dots so both decimal styles parse under the invariant culture. A field
             // that fails to parse is sent as 0 because TryParse outputs 0 on failure.
-            double.TryParse(c00.Replace(',', '.'), ci, out coeff[0]);
-            double.TryParse(c01.Replace(',', '.'), ci, out coeff[1]);
-            double.TryParse(c02.Replace(',', '.'), ci, out coeff[2]);
+            double.TryParse(c00?.Replace(',', '.'), ci, out coeff[0]);
+            double.TryParse(c01?.Replace(',', '.'), ci, out coeff[1]);
+            double.TryParse(c02?.Replace(',', '.'), ci, out coeff[2]);
 
-            double.TryParse(c10.Replace(',', '.'), ci, out coeff[3]);
-            double.TryParse(c11.Replace(',', '.'), ci, out coeff[4]);
-            double.TryParse(c12.Replace(',', '.'), ci, out coeff[5]);
+            double.TryParse(c10?.Replace(',', '.'), ci, out coeff[3]);
+            double.TryParse(c11?.Replace(',', '.'), ci, out coeff[4]);
+            double.TryParse(c12?.Replace(',', '.'), ci, out coeff[5]);
 
-            double.TryParse(c20.Replace(',', '.'), ci, out coeff[6]);
-            double.TryParse(c21.Replace(',', '.'), ci, out coeff[7]);
-            double.TryParse(c22.Replace(',', '.'), ci, out coeff[8]);
+            double.TryParse(c20?.Replace(',', '.'), ci, out coeff[6]);
+            double.TryParse(c21?.Replace(',', '.'), ci, out coeff[7]);
+            double.TryParse(c22?.Replace(',', '.'), ci, out coeff[8]);
 
-            double.TryParse(off0.Replace(',', '.'), ci, out coeff[9]);
-            double.TryParse(off1.Replace(',', '.'), ci, out coeff[10]);
-            double.TryParse(off2.Replace(',', '.'), ci, out coeff[11]);
+            double.TryParse(off0?.Replace(',', '.'), ci, out coeff[9]);
+            double.TryParse(off1?.Replace(',', '.'), ci, out coeff[10]);
+            double.TryParse(off2?.Replace(',', '.'), ci, out coeff[11]);
 
             return await _eagleBoardService.SetInclinometerCalibrationCoefficientsAsync(coeff);
 
