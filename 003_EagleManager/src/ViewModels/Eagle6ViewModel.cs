@@ -125,6 +125,7 @@ public class Eagle6ViewModel : Eagle5ViewModel
     public override void Dispose ()
     {
         _preferencesService.PropertyChanged -= OnPreferencesServicePropertyChanged;
+        _eagleBoardService.GetLightSensorLightAnswerReceived -= EagleBoardService_GetLightSensorsLightAnswerReceived;
 
         base.Dispose();
     }
