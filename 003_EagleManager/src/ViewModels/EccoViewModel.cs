@@ -335,11 +335,11 @@ public class EccoViewModel : ViewModel, IDisposable
             var offset = ((probe.HasTemperatureTarget ? probe.TemperatureTarget : (dewPointTemperature + probe.TemperatureDelta)) - temperature) * probe.HeatFactor;
 
             var targetVoltage = probe.PilotedPort.Voltage + offset;
-            if(!probe.PilotedPort.IsActive && offset > 0)
+            if(!probe.PilotedPort.IsActive)
             {
                 // A port that is off and needs heat starts at 3 V, the lowest voltage that keeps
-                // it on.
-                targetVoltage = 3;
+                // it on; a port that is off and needs no heat stays off.
+                targetVoltage = offset > 0 ? 3 : 0;
             }
 
             // Anything below 3 V turns the port off instead of setting a voltage.
