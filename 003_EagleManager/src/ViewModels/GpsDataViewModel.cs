@@ -16,6 +16,7 @@ namespace EagleManager.ViewModels
 
             // NaN marks a value the board has not reported yet. Altitude's unit follows the
             // preference from the start.
+            _isEnabled = _preferencesService.IsGpsEnabled;
             LatitudeValue = double.NaN;
             LongitudeValue = double.NaN;
             Altitude = new Length { Value = double.NaN, DisplayUnit = _preferencesService.LengthFormat };
@@ -35,9 +36,19 @@ namespace EagleManager.ViewModels
             {
                 Altitude.DisplayUnit = _preferencesService.LengthFormat;
             }
+
+            if (e.PropertyName == nameof(IPreferencesService.IsGpsEnabled) || string.IsNullOrEmpty(e.PropertyName))
+            {
+                IsEnabled = _preferencesService.IsGpsEnabled;
+            }
         }
 
-        public bool IsEnabled => _preferencesService.IsGpsEnabled;
+        private bool _isEnabled;
+        public bool IsEnabled
+        {
+            get { return _preferencesService.IsGpsEnabled; }
+            private set { SetProperty(ref _isEnabled, value); }
+        }
 
         private int? _satellites;
         public int? Satellites
