@@ -684,6 +684,7 @@ namespace EagleManager.ViewModels
         //initialize the variable for the network data when the page is open
         public async void OnPageOpen(object sender, RoutedEventArgs e)
         {
+            try {
             // The device is read five times in a row before any property is assigned, so the
             // snapshot reflects the device and not values the setters are about to write.
             _initEthEnInit = (await _eagleBoardService.GetEthernetEnableAsync()).Enabled;
@@ -700,6 +701,17 @@ namespace EagleManager.ViewModels
             IPaddr = _initip;
             Maskaddr = _initmask;
             Gatewayaddr = _initgateway;
+            }
+            catch (Exception)
+            {
+                // A failed read leaves the current values as the snapshot, so closing the page
+                // saves only a real edit.
+                _initEthEnInit = IsEthEnabled;
+                _initisDHCP = IsEthDHCP;
+                _initip = IPaddr;
+                _initmask = Maskaddr;
+                _initgateway = Gatewayaddr;
+            }
         }
 
         public void OnPageClose(object sender, RoutedEventArgs e)
