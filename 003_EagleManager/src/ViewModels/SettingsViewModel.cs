@@ -1179,8 +1179,10 @@ namespace EagleManager.ViewModels
 		/// </summary>
 		public async void OnPageOpen(object sender, RoutedEventArgs e)
 		{
-			// These reads are awaited in sequence and are not guarded, so a failure here leaves
-			// the remaining baseline fields at their previous values.
+			// These reads are awaited in sequence; a failure takes the current values as the
+			// baseline, so closing the page saves only a real edit.
+			try
+			{
 			_initEthEnInit = (await _eagleBoardService.GetEthernetEnableAsync()).Enabled;
 			_initisDHCP = (await _eagleBoardService.GetNetworkModeAsync()).isDHCP;
 			_initip = (await _eagleBoardService.GetStaticNetworkSettingsAsync(NetworkAddresses.ip)).address;
@@ -1195,6 +1197,15 @@ namespace EagleManager.ViewModels
 			IPaddr = _initip;
 			Maskaddr = _initmask;
 			Gatewayaddr = _initgateway;
+			}
+			catch (Exception)
+			{
+				_initEthEnInit = IsEthEnabled;
+				_initisDHCP = IsEthDHCP;
+				_initip = IPaddr;
+				_initmask = Maskaddr;
+				_initgateway = Gatewayaddr;
+			}
 		}
 
 		#endregion
