@@ -73,18 +73,19 @@ public sealed partial class Eagle4Page : Page
                 else
                 {
                     _sqmWindow = new SqmMapWindow();
-                    _sqmWindow.Activate();
-                    await _sqmWindow.Initialize();
 
                     // The Closed handler clears the field, so the next click builds a new window
                     // instead of activating a closed one.
                     _sqmWindow.Closed += SqmWindow_Closed;
+                    _sqmWindow.Activate();
+                    await _sqmWindow.Initialize();
                     return;
                 }
             }
             catch
             {
-                return;
+                _sqmWindow?.Close();
+                _sqmWindow = null;
             }
 
         }
