@@ -27,9 +27,9 @@ namespace EagleManager.Converters
             if (!valueType.IsEnum)
                 return value.ToString();
 
-            // A value with no named member, such as a combined flags value, gives a null name and
-            // GetField then throws.
             string name = Enum.GetName(value.GetType(), value);
+            if (name == null)
+                return value.ToString();
             var fi = valueType.GetField(name);
 
             if (fi != null)
