@@ -108,9 +108,9 @@ namespace EagleManager.Views
                         return;
                     }
                     _sqmWindow = new SqmMapWindow();
+                    _sqmWindow.Closed += (_, _) => _sqmWindow = null;
                     _sqmWindow.Activate();
                     await _sqmWindow.Initialize();
-                    _sqmWindow.Closed += (_, _) => _sqmWindow = null;
                 }
                 catch (Exception)
                 {
