@@ -80,11 +80,9 @@ public sealed partial class Eagle6Page : Page
                 }
 
                 _sqmWindow = new SqmMapWindow();
+                _sqmWindow.Closed += SqmWindow_Closed;
                 _sqmWindow.Activate();
                 await _sqmWindow.Initialize();
-                // Closed is hooked only after Initialize succeeds, so a window that fails to
-                // initialize never gets the handler.
-                _sqmWindow.Closed += SqmWindow_Closed;
             }
             catch (Exception)
             {
