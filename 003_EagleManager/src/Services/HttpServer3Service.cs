@@ -202,7 +202,7 @@ public class HttpServer3Service: IHttpServerService
         {
             iindex = int.Parse(index, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             iindex = -1;
         }
@@ -243,7 +243,7 @@ public class HttpServer3Service: IHttpServerService
         {
             iindex = int.Parse(index, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             iindex = -1;
         }
@@ -280,7 +280,7 @@ public class HttpServer3Service: IHttpServerService
         {
             iindex = int.Parse(index, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             iindex = -1;
         }
@@ -316,7 +316,7 @@ public class HttpServer3Service: IHttpServerService
         {
             index = int.Parse(param_index, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             index = -1;
         }
@@ -404,7 +404,7 @@ public class HttpServer3Service: IHttpServerService
         {
             iindex = int.Parse(index, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             iindex = -1;
         }
@@ -434,7 +434,7 @@ public class HttpServer3Service: IHttpServerService
             {
                 intState = int.Parse(paramState, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 intState = 0;
             }
@@ -475,7 +475,7 @@ public class HttpServer3Service: IHttpServerService
         {
             iindex = int.Parse(index, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             iindex = -1;
         }
@@ -504,7 +504,7 @@ public class HttpServer3Service: IHttpServerService
             {
                 intState = int.Parse(paramState, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 intState = 0;
             }
@@ -583,7 +583,7 @@ public class HttpServer3Service: IHttpServerService
         {
             time = int.Parse(param_time, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             time = 0;
         }
@@ -614,7 +614,7 @@ public class HttpServer3Service: IHttpServerService
         {
             time = int.Parse(param_time, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             time = DefaultBeepDuration;
         }
