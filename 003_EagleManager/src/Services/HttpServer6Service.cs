@@ -290,7 +290,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
@@ -345,7 +345,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
@@ -394,7 +394,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
@@ -441,7 +441,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
@@ -536,7 +536,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
@@ -563,7 +563,7 @@ public class HttpServer6Service : IHttpServerService
             {
                 state = int.Parse(arg_state, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 state = 0;
             }
@@ -615,7 +615,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
@@ -642,7 +642,7 @@ public class HttpServer6Service : IHttpServerService
             {
                 state = int.Parse(arg_state, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 state = 0;
             }
@@ -764,7 +764,7 @@ public class HttpServer6Service : IHttpServerService
         {
             time = int.Parse(arg_time, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             time = 0;
         }
@@ -798,7 +798,7 @@ public class HttpServer6Service : IHttpServerService
         {
             time = int.Parse(arg_time, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             time = 200;
         }
@@ -832,7 +832,7 @@ public class HttpServer6Service : IHttpServerService
         {
             dark_mode = int.Parse(arg_dark_mode, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             dark_mode = 0;
         }
@@ -1000,7 +1000,7 @@ public class HttpServer6Service : IHttpServerService
             {
                 index = int.Parse(arg_index, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 index = -1;
             }
@@ -1152,7 +1152,7 @@ public class HttpServer6Service : IHttpServerService
             {
                 offset = int.Parse(arg_off, InvariantFormat);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException or OverflowException)
             {
                 offset = -1;
             }
@@ -1235,7 +1235,7 @@ public class HttpServer6Service : IHttpServerService
         {
             idx = int.Parse(arg_idx, InvariantFormat);
         }
-        catch (FormatException)
+        catch (Exception ex) when (ex is FormatException or OverflowException)
         {
             idx = -1;
         }
