@@ -251,7 +251,7 @@ public class Eagle4ViewModel : EagleLeViewModel
     {
         if (sensorValue == 0)
         {
-            return 23;
+            return MAX_EYE_DARKNESS;
         }
 
         double clock = 2300;

@@ -148,9 +148,8 @@ public partial class CompassCalibrationViewModel : ObservableObject, IDisposable
             });
         }
 
-        // One tick is 100/32 = 3.125 percent; tick 16 gives 50. The divisor repeats the time limit
-        // and has to change with it.
-        double bbiasProgress = progressValue * 100.00 / 32;
+        // One tick is 100/32 = 3.125 percent; tick 16 gives 50.
+        double bbiasProgress = progressValue * 100.00 / BIAS_CAL_TIME_LIMIT_SECONDS;
         // Math.Min caps the overrun tick at 100 instead of showing 103.125.
         _dispatcherQueue.TryEnqueue(() => SetProgress(Math.Min(bbiasProgress, 100))); // if so far from 100% , no extra needed 
 
