@@ -297,14 +297,12 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 5 || idx > 7) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
         var vm = _historyService.OutputVoltages[idx].LatestValueOrDefault();
         var a = _historyService.OutputCurrents[idx].LatestValueOrDefault();
         var p = _historyService.OutputPowers[idx].LatestValueOrDefault();
-        var l = _entityService.GetVoltagePortDataService((VoltagePortId)index).DisplayName;
-        var v = _entityService.GetVoltagePortDataService((VoltagePortId)index).VoltageSetting;
-        var s = _historyService.Last.PortActives[index] == true ? 1 : 0;
+        var l = _entityService.GetVoltagePortDataService((VoltagePortId)idx).DisplayName;
+        var v = _entityService.GetVoltagePortDataService((VoltagePortId)idx).VoltageSetting;
+        var s = _historyService.Last.PortActives[idx] == true ? 1 : 0;
 
         return new GetRegOutAnswer
         {
@@ -352,18 +350,16 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 1 || idx > 4) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
         var vm = _historyService.OutputVoltages[idx].LatestValueOrDefault();
         var a = _historyService.OutputCurrents[idx].LatestValueOrDefault();
         var p = _historyService.OutputPowers[idx].LatestValueOrDefault();
-        var l = _entityService.GetCurrentPortDataService((CurrentPortId)index).DisplayName;
+        var l = _entityService.GetCurrentPortDataService((CurrentPortId)idx).DisplayName;
 
         return new GetPwrOutAnswer
         {
             voltage = vm,
             current = a,
-            power = (double)Math.Round(p, 2),
+            power = Math.Round(p, 2),
             label = l,
         };
     }
@@ -401,10 +397,8 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 1 || idx > 4) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
         var usb_actives = _historyService.Last.UsbActives[idx];
-        var label = _entityService.GetUsbPortDataService((UsbId)index).DisplayName;
+        var label = _entityService.GetUsbPortDataService((UsbId)idx).DisplayName;
 
         return new GetPwrHubAnswer
         {
@@ -448,13 +442,11 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 5 || idx > 7) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
         var arg_label = query["label"];
 
         if (arg_label != null)
         {
-            _entityService.GetVoltagePortDataService((VoltagePortId)index).DisplayName = arg_label;
+            _entityService.GetVoltagePortDataService((VoltagePortId)idx).DisplayName = arg_label;
             for_label = true;
         }
 
@@ -475,15 +467,15 @@ public class HttpServer6Service : IHttpServerService
 
             if (volt < 3)
             {
-                _ = _eagleBoardService.SetPortActiveAsync(index, false);
+                _ = _eagleBoardService.SetPortActiveAsync(idx, false);
             }
             else
             {
                 var valid_volt = Math.Min(11.5, volt);
 
-                _entityService.GetVoltagePortDataService((VoltagePortId)index).VoltageSetting = valid_volt;
+                _entityService.GetVoltagePortDataService((VoltagePortId)idx).VoltageSetting = valid_volt;
 
-                _ = _eagleBoardService.SetOutputVoltageAsync(index, Math.Min(11.5, volt)).ContinueWith(_ => _eagleBoardService.SetPortActiveAsync(index, true));
+                _ = _eagleBoardService.SetOutputVoltageAsync(idx, Math.Min(11.5, volt)).ContinueWith(_ => _eagleBoardService.SetPortActiveAsync(idx, true));
             }
 
             for_label = true;
@@ -497,9 +489,9 @@ public class HttpServer6Service : IHttpServerService
             if (int.TryParse(arg_state, out state))
             {
                 var active = state > 0;
-                _historyService.Last.PortActives[index] = active;
+                _historyService.Last.PortActives[idx] = active;
                 for_label = true;
-                _ = _eagleBoardService.SetPortActiveAsync(index, active);
+                _ = _eagleBoardService.SetPortActiveAsync(idx, active);
             }
         }
 
@@ -543,13 +535,11 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 1 || idx > 4) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
         var arg_label = query["label"];
 
         if (arg_label != null)
         {
-            _entityService.GetCurrentPortDataService((CurrentPortId)index).DisplayName = arg_label;
+            _entityService.GetCurrentPortDataService((CurrentPortId)idx).DisplayName = arg_label;
             return new SetPwrOutAnswer();
         }
 
@@ -570,22 +560,22 @@ public class HttpServer6Service : IHttpServerService
 
             if (state == 0)
             {
-                _historyService.OutputVoltages[index].Add(0);
-                _historyService.OutputCurrents[index].Add(0);
-                _historyService.OutputPowers[index].Add(0);
+                _historyService.OutputVoltages[idx].Add(0);
+                _historyService.OutputCurrents[idx].Add(0);
+                _historyService.OutputPowers[idx].Add(0);
 
-                _historyService.Last.PortActives[index] = false;
+                _historyService.Last.PortActives[idx] = false;
             }
             else
             {
-                _historyService.OutputVoltages[index].Add(12);
-                _historyService.OutputCurrents[index].Add(0);
-                _historyService.OutputPowers[index].Add(0);
+                _historyService.OutputVoltages[idx].Add(12);
+                _historyService.OutputCurrents[idx].Add(0);
+                _historyService.OutputPowers[idx].Add(0);
 
-                _historyService.Last.PortActives[index] = true;
+                _historyService.Last.PortActives[idx] = true;
             }
 
-            _ = _eagleBoardService.SetPortActiveAsync(index, state != 0);
+            _ = _eagleBoardService.SetPortActiveAsync(idx, state != 0);
 
             return new SetPwrOutAnswer();
         }
@@ -622,13 +612,11 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 1 || idx > 4) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
         var arg_label = query["label"];
 
         if (arg_label != null)
         {
-            _entityService.GetUsbPortDataService((UsbId)index).DisplayName = arg_label;
+            _entityService.GetUsbPortDataService((UsbId)idx).DisplayName = arg_label;
             return new SetPwrHubAnswer();
         }
 
@@ -647,10 +635,10 @@ public class HttpServer6Service : IHttpServerService
                 state = 0;
             }
 
-            _historyService.Last.UsbActives[index] = state != 0;
-            _historyService.Last.PortActives[index] = state != 0;
+            _historyService.Last.UsbActives[idx] = state != 0;
+            _historyService.Last.PortActives[idx] = state != 0;
 
-            _ = _eagleBoardService.SetUsbActiveAsync(index, state != 0);
+            _ = _eagleBoardService.SetUsbActiveAsync(idx, state != 0);
             
             return new SetPwrHubAnswer();
         }
@@ -1242,9 +1230,7 @@ public class HttpServer6Service : IHttpServerService
 
         if (idx < 1 || idx > 1) return new ErrorAnswer() { error = "Invalid index" };
 
-        var index = idx;
-
-        return GetCtrlOut(index);
+        return GetCtrlOut(idx);
     }
 
     private GetControlPortAnswer GetCtrlOut(int index)
