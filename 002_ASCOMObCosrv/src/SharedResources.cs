@@ -721,7 +721,7 @@ namespace ASCOM.EagleSwitch
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public static Double ConvertEccoMeasurment(string data)
+        public static Double ConvertEccoMeasurement(string data)
         {
             // Invariant culture: '.' is the decimal mark whatever the machine locale.
             var converted = Double.Parse(data, CultureInfo.InvariantCulture);
@@ -747,8 +747,8 @@ namespace ASCOM.EagleSwitch
             if (temp == "N.A." || humi == "N.A.") {
                 return "NaN";
             }
-            var t = ConvertEccoMeasurment(temp);
-            var h = ConvertEccoMeasurment(humi);
+            var t = ConvertEccoMeasurement(temp);
+            var h = ConvertEccoMeasurement(humi);
 
             //This formula uses the Magnus formula to calculate the dew point temperature (Td) using the temperature and relative humidity
             //IT COMES FROM HERE: https://ams.confex.com/ams/older/16AGF/techprogram/paper_69920.htm

@@ -172,7 +172,7 @@ public class Eagle4ViewModel : EagleLeViewModel
     /// <summary>
     /// Runs only the base poll, skipping the light and GPS requests of PollAsync.
     /// </summary>
-    protected virtual async Task PollAsync2 ()
+    protected virtual async Task PollBaseOnlyAsync ()
     {
         await base.PollAsync();
     }

@@ -59,13 +59,13 @@ namespace EagleManager.ViewModels
         /// false and the update is dropped.
         /// </summary>
         private void FirmwareUpdateService_PropertyChanged(object? sender, PropertyChangedEventArgs e) =>
-            _dispatcherQueue.TryEnqueue(() => FirmwareUpdateService_PropertyChanged2(sender, e));
+            _dispatcherQueue.TryEnqueue(() => ForwardServicePropertyChanged(sender, e));
 
         /// <summary>
         /// Forwards only the service properties this view exposes. A null or empty name means
         /// everything changed, so every branch runs.
         /// </summary>
-        private void FirmwareUpdateService_PropertyChanged2(object? sender, PropertyChangedEventArgs e)
+        private void ForwardServicePropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(FirmwareVersion) || string.IsNullOrEmpty(e.PropertyName))
             {
