@@ -2,6 +2,8 @@ namespace EagleManager.Contracts.Services;
 
 /// <summary>
 /// REST request message listener and answer service
+/// Start and Stop are synchronous and return nothing, so callers cannot tell success from the
+/// return type.
 /// </summary>
 
 public interface IHttpServerService
