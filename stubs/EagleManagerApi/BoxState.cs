@@ -1,4 +1,4 @@
-// Stands in for EagleManager's HTTP API (the Windows program of 003) for runs and tests on this
+// Stands in for EagleManager's HTTP API (the Windows program in EagleManager/) for runs and tests on this
 // machine: the in-memory box whose readings the routes answer and the set* routes change.
 using System;
 using System.Collections.Generic;

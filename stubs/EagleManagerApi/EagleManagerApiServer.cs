@@ -1,4 +1,4 @@
-// Stands in for EagleManager's HTTP API (the Windows program of 003) for runs and tests on this
+// Stands in for EagleManager's HTTP API (the Windows program in EagleManager/) for runs and tests on this
 // machine: the routes the ASCOM side reads and sets, with the same query parameters and JSON
 // shapes (property order as the Eagle6 variant writes them), answered from a BoxState.
 using System;

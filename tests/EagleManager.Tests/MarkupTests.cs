@@ -17,8 +17,8 @@ public class MarkupTests
     static string SourceFolder()
     {
         var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "003_EagleManager"))) dir = dir.Parent;
-        return Path.Combine(dir.FullName, "003_EagleManager", "src");
+        while (!File.Exists(Path.Combine(dir.FullName, "EagleSystem.sln"))) dir = dir.Parent;
+        return Path.Combine(dir.FullName, "EagleManager", "src");
     }
 
     static Type ElementType(XElement element, Assembly program)
