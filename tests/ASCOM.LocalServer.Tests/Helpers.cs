@@ -66,8 +66,8 @@ namespace ASCOM.LocalServer.Tests
                 string here = AppDomain.CurrentDomain.BaseDirectory;
                 string config = here.Contains($"{Path.DirectorySeparatorChar}Release{Path.DirectorySeparatorChar}") ? "Release" : "Debug";
                 DirectoryInfo root = new DirectoryInfo(here);
-                while (!Directory.Exists(Path.Combine(root.FullName, "001_ASCOMEagleSwitch"))) root = root.Parent;
-                return Path.Combine(root.FullName, "001_ASCOMEagleSwitch", "bin", config, "net48", "ASCOM.EagleSwitch.exe");
+                while (!File.Exists(Path.Combine(root.FullName, "EagleSystem.sln"))) root = root.Parent;
+                return Path.Combine(root.FullName, "ASCOM.EagleSwitch", "bin", config, "net48", "ASCOM.EagleSwitch.exe");
             }
         }
 
