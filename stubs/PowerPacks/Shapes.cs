@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.VisualBasic.PowerPacks (not on this machine): a ShapeContainer control
-// that paints its shapes, and OvalShape, which draws its ellipse in FillColor.
+// that paints its shapes and scales them with itself, and OvalShape, which draws its ellipse in FillColor.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -53,6 +54,26 @@ namespace Microsoft.VisualBasic.PowerPacks
             base.OnPaint(e);
             foreach (Shape shape in Shapes) shape.Draw(e.Graphics);
         }
+
+        // Scales each shape only for the bounds given: Mono scales Location and Size in separate calls.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            foreach (Shape shape in Shapes)
+            {
+                Point location = shape.Location;
+                Size size = shape.Size;
+                if ((specified & BoundsSpecified.X) != 0) location.X = Scaled(location.X, factor.Width);
+                if ((specified & BoundsSpecified.Y) != 0) location.Y = Scaled(location.Y, factor.Height);
+                if ((specified & BoundsSpecified.Width) != 0) size.Width = Scaled(size.Width, factor.Width);
+                if ((specified & BoundsSpecified.Height) != 0) size.Height = Scaled(size.Height, factor.Height);
+                shape.Location = location;
+                shape.Size = size;
+            }
+            Invalidate();
+        }
+
+        static int Scaled(int value, float factor) => (int)Math.Round(value * factor);
     }
 
     public class ShapeCollection : List<Shape>

@@ -25,6 +25,13 @@ namespace ASCOM.LocalServer.Tests
 
         static string Text(DesignFrm form, string label) => Ui.Field<MaterialLabel>(form, label).Text;
 
+        // The light scales with the window, as its row's labels do, so no label's opaque box hides it.
+        static bool RightOf(DesignFrm form, string label, string light)
+        {
+            var led = Ui.Field<OvalShape>(form, light);
+            return led.Parent.Left + led.Location.X >= Ui.Field<MaterialLabel>(form, label).Right;
+        }
+
         [Fact]
         public void StatusWindow_ShowsDetectedAndEachPortFromGetAll()
         {
@@ -43,6 +50,8 @@ namespace ASCOM.LocalServer.Tests
                 var led = Ui.Field<OvalShape>(form, "ledEagleStat");
                 Assert.Same(form, led.Parent?.FindForm());
                 Assert.Equal(Color.FromArgb(25, 135, 84), led.FillColor);
+                Assert.True(RightOf(form, "eagleStat", "ledEagleStat"));
+                Assert.True(RightOf(form, "lb12v_A_1", "led12v1"));
                 Assert.Equal("12v", Text(form, "lb12v_v_1"));
                 Assert.Equal("1.3A", Text(form, "lb12v_A_1"));
                 Assert.Equal("Focuser", Text(form, "lbUsbLbA"));
