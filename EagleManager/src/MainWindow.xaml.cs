@@ -77,7 +77,7 @@ public sealed partial class MainWindow : Window
         Type targetPageType = page switch
         {
             MainWindowPage.Home => _eaglePageType,
-            MainWindowPage.EyeCalibration => typeof(Eagle4Page),
+            MainWindowPage.EyeCalibration => typeof(CalibrationPage),
             MainWindowPage.Debug => typeof(DebugPage),
             MainWindowPage.Settings => typeof(Eagle4SettingsPage),
             MainWindowPage.ConnectionError => typeof(ConnectionErrorPage),

@@ -294,7 +294,7 @@ public sealed class EagleBoxDevice : IDisposable
             case "LSMacc" when _is5: return A("Acc", AccelerationX, AccelerationY, AccelerationZ);
             case "LSMacc" when _is6: return A("LSMacc", Milli(AccelerationX), Milli(AccelerationY), Milli(AccelerationZ));
             case "Smot" when _is5: MotionThreshold = I(0); MotionDuration = I(1); return A("SmotOK", MotionThreshold, MotionDuration);
-            case "Gmot" when _is5: return A("GMotOK", MotionThreshold, MotionDuration);
+            case "Gmot" when _is5: return A("GmotOK", MotionThreshold, MotionDuration);
             case "Smoff" when _is5: MotionThresholdOffset = I(0); return A("SmoffOK", MotionThresholdOffset);
             case "LSMc" when _is6: return A("LSMc", CompassAngle, CompassError);
             case "LSS" when _is6: return A("LSS", (int)Math.Round(Motion * 100));

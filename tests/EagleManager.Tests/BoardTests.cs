@@ -47,6 +47,9 @@ public class BoardTests
         var unanswered = box.Eagle.GetSupplyVoltageAsync();
         Assert.Same(unanswered, await Task.WhenAny(unanswered, Task.Delay(3000)));
         await Assert.ThrowsAsync<TimeoutException>(() => unanswered);
+        // A write that times out on the full line fails its command and frees the line too.
+        Assert.Throws<TimeoutException>(() => box.Board.SendCommand(new string(' ', 1 << 20)));
+        await Assert.ThrowsAsync<TimeoutException>(() => box.Eagle.GetSupplyVoltageAsync());
         using var again = new EagleBox.EagleBoxDevice("Eagle6", box.DevicePath);
         again.Start();
         Assert.Equal(12.1, (await box.Eagle.GetSupplyVoltageAsync().WaitAsync(TimeSpan.FromSeconds(5))).SupplyVoltage);

@@ -71,11 +71,15 @@ namespace ASCOM.BririLor.SafetyMonitor.Tests
 
             monitor.Connected = false;
             Assert.False(ConnectedState);
+            Assert.False(monitor.Connected);
 
             lock (Box) { Box.ManagerVersion = "1.9.9"; }
             Assert.True(Ui.DismissingDialog("EagleManager outdated", () => monitor.Connected = true));
             Assert.False(ConnectedState);
             Assert.True(SharedResources.VeryOldEagle);
+            // The setup dialog refuses it too, and the driver stays usable.
+            Assert.True(Ui.DismissingDialog("EagleManager outdated", () => monitor.SetupDialog()));
+            Assert.False(monitor.Connected);
         }
 
         [Fact]

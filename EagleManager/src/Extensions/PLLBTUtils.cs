@@ -87,10 +87,14 @@ namespace EagleManager.Extensions
         {
             resultCollection.Clear();
             // The watcher is stopped only while it is running. It is then started only from a
-            // state where Start is allowed. If the watcher is still Stopping, it does not start.
+            // state where Start is allowed, so a stop still in progress is waited out first.
             if((DeviceWatcherStatus.Stopped != deviceWatcher.Status) && (DeviceWatcherStatus.Stopping != deviceWatcher.Status) && (DeviceWatcherStatus.Aborted != deviceWatcher.Status) && (DeviceWatcherStatus.Created != deviceWatcher.Status))
             {
                 deviceWatcher.Stop();
+            }
+            while (deviceWatcher.Status == DeviceWatcherStatus.Stopping)
+            {
+                Thread.Sleep(100);
             }
             if ((deviceWatcher.Status == DeviceWatcherStatus.Created) || (deviceWatcher.Status == DeviceWatcherStatus.Stopped) || (deviceWatcher.Status == DeviceWatcherStatus.Aborted))
             {

@@ -111,7 +111,10 @@ public class HttpServer3Service: IHttpServerService
         // Extract the paramters
         NameValueCollection query = HttpUtility.ParseQueryString(request.Url.Query);
 
-        var content = request.Url.AbsolutePath switch
+        object? content;
+        try
+        {
+        content = request.Url.AbsolutePath switch
         {
             "/" => null,
             "/getinfo" => ParseRequestGetInfo(query),
@@ -132,6 +135,12 @@ public class HttpServer3Service: IHttpServerService
             "/getcom" => ParseRequestPhyCOM(query),
             _ => UnknownRequestError,
         };
+        }
+        catch (Exception ex)
+        {
+            _logService.Write(ex, GetType().Name);
+            content = new ErrorAnswer { error = "Request failed" };
+        }
 
         // Preparing the response
         try

@@ -124,7 +124,10 @@ public class HttpServer6Service : IHttpServerService
 
         var query = HttpUtility.ParseQueryString(request.Url!.Query);
 
-        var answer = request.Url.AbsolutePath switch
+        object? answer;
+        try
+        {
+        answer = request.Url.AbsolutePath switch
         {
             "/" => null,
 
@@ -173,6 +176,12 @@ public class HttpServer6Service : IHttpServerService
 
             _ => UnknownRequestError,
         };
+        }
+        catch (Exception ex)
+        {
+            _logService.Write(ex, GetType().Name);
+            answer = new ErrorAnswer { error = "Request failed" };
+        }
 
         try
         {

@@ -309,15 +309,15 @@ public class JalletixDevicesViewModel : ViewModel, IDisposable, INotifyPropertyC
         var devName = e.DeviceName;
         Boolean comOpen = e.Connected;
 
-        // This reads DevicesVM off the UI thread, before the update is queued to the dispatcher.
-        var dev = DevicesVM.FirstOrDefault(d => d.DeviceID == devName);
-        if (dev != null)
+        // DevicesVM is read on the UI thread, where it is changed.
+        _dispatcherQueue.TryEnqueue(() =>
         {
-            _dispatcherQueue.TryEnqueue(() =>
+            var dev = DevicesVM.FirstOrDefault(d => d.DeviceID == devName);
+            if (dev != null)
             {
                 updateDeviceListSetCOMStatus(devName, comOpen);
-            });
-        }
+            }
+        });
     }
 
     private void AvailableJalletixDevices_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)

@@ -266,7 +266,7 @@ namespace ASCOM.BririLor.SafetyMonitor
             SharedResources.DiscoverCapabilities();
 
             // Disconnect if VeryOldEagle
-            if (SharedResources.VeryOldEagle) { Dispose(); return; }
+            if (SharedResources.VeryOldEagle) { connectedState = false; return; }
             // The profile is saved however the dialog is closed, so settings changed on the form's
             // fields are saved even if the dialog is cancelled.
             using (SetupDialogForm F = new SetupDialogForm(tl))
@@ -353,14 +353,14 @@ namespace ASCOM.BririLor.SafetyMonitor
         {
             get
             {
-                LogMessage("Connected", $"Get {IsConnected}");
-                return IsConnected;
+                LogMessage("Connected", $"Get {connectedState && IsConnected}");
+                return connectedState && IsConnected;
             }
             set
             {
                 LogMessage("Connected", $"Set {value}");
-                // The getter pings the unit, so the connected state reported to callers comes
-                // from the ping and not from connectedState.
+                // The getter also pings the unit, so a unit that stops answering reads as
+                // disconnected even while connectedState is set.
                 if (value == connectedState)
                     return;
 
@@ -695,8 +695,8 @@ namespace ASCOM.BririLor.SafetyMonitor
         /// <value><c>true</c> if the driver is connected; otherwise, <c>false</c>.</value>
         private static bool IsConnected
         {
-            // Every read makes a network ping to the unit, so Connected and CheckConnected each
-            // cost a round trip.
+            // Every read makes a network ping to the unit, so CheckConnected, and Connected while
+            // connectedState is set, each cost a round trip.
             get
             {
                 return SharedResources.PingEagle();

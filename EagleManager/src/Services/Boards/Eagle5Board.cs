@@ -153,7 +153,7 @@ namespace EagleManager.Services.Boards
                 new CommandInfo(Eagle5BoardCommand.GetMotion, string.Empty, "MD", ParseGetMotion),
                 new CommandInfo(Eagle5BoardCommand.SetMotionSensitivity, "Smot", "SmotOK",
                     ParseGetMotionSensitivity),
-                new CommandInfo(Eagle5BoardCommand.GetMotionSensitivity, "Gmot", "GMotOK",
+                new CommandInfo(Eagle5BoardCommand.GetMotionSensitivity, "Gmot", "GmotOK",
                     ParseGetMotionSensitivity),
                 new CommandInfo(Eagle5BoardCommand.SetMotionSensitivityOffset, "Smoff", "SmoffOK",
                     ParseGetMotionSensitivityOffset),

@@ -356,7 +356,7 @@ public abstract class SerialBoard<TCommand> : ISerialBoardService, IDisposable w
             // The timeout is one-shot: 500 ms, with no repeat.
             _timeoutTimer.Change(500, -1);
         }
-        catch (InvalidOperationException)
+        catch (Exception ex) when (ex is InvalidOperationException or TimeoutException)
         {
             _timeoutTimer.Change(-1, -1);
             _waitedAnswer = null;
