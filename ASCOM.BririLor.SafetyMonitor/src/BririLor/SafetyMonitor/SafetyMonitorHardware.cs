@@ -353,8 +353,9 @@ namespace ASCOM.BririLor.SafetyMonitor
         {
             get
             {
-                LogMessage("Connected", $"Get {connectedState && IsConnected}");
-                return connectedState && IsConnected;
+                bool connected = connectedState && IsConnected;
+                LogMessage("Connected", $"Get {connected}");
+                return connected;
             }
             set
             {
